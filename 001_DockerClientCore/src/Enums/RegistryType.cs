@@ -1,0 +1,8 @@
+namespace DockerClient.Core.Enums
+{
+    public enum RegistryType
+    {
+        DockerHub = 0,
+        Privatyregistry = 1,
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace DockerClient.Core.Export
+{
+    public interface IFolder
+    {
+        string GetDownloadPath();
+    }
+
+
+}

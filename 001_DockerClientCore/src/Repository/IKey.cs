@@ -1,0 +1,7 @@
+namespace DockerClient.Core.Repository
+{
+    public interface IKey
+    {
+        int Id { get; set; }
+    }
+}

@@ -1,0 +1,80 @@
+using LinuxParser;
+using Renci.SshNet;
+using SupportLib.Extensions;
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using DockerClient.Core.Models;
+
+namespace DockerClient.Core.SSH
+{
+    public class SshExecutor : ICommandExecutor
+    {
+        SshClient sshClient;
+
+        public SshExecutor()
+        {
+            MemoryStorage.OnChangeData += CredChanged;
+        }
+
+        private void CredChanged(object sender, ConnectionModel userData)
+        {
+            // Each credential change swaps in a fresh, unconnected client; Execute connects it on
+            // first use.
+            sshClient = new SshClient(userData.Host, userData.Port, userData.UserName, userData.Password);
+        }
+
+        public string Execute(string command)
+        {
+            if (!sshClient.IsConnected)
+            {
+                sshClient.Connect();
+            }
+
+            SshCommand sshCmd = sshClient.CreateCommand(command);
+            sshCmd.Execute();
+            // Error text that fails IsNull becomes the exception message instead of returning
+            // output.
+            if (sshCmd.Error.IsNull())
+            {
+                return sshCmd.Result;
+            }
+            throw new Exception(sshCmd.Error);
+        }
+
+        public string Su(string command)
+        {
+            var modes = new Dictionary<Renci.SshNet.Common.TerminalModes, uint>();
+            var stream = sshClient.CreateShellStream("xterm", 80, 24, 800, 600, 1024, modes);
+            stream.DataReceived += Stream_DataReceived;
+            stream.ErrorOccurred += ErrorOccurred;
+            stream.Expect(new Regex(@"[$>]"));
+            stream.WriteLine("su");
+            // Expects a shell prompt ending in $ or >, sends su, then waits for the password
+            // prompt's colon before writing the root password.
+            stream.Expect(new Regex(@"([$#>:])"));
+            stream.WriteLine(MemoryStorage.GetData().RootPassword);
+            // The one-second pause gives su time to switch user before the command is sent; only
+            // output already received is returned.
+            Task.Delay(1000).Wait();
+            stream.WriteLine(command);
+            return stream.Read();
+        }
+
+        private void ErrorOccurred(object sender, Renci.SshNet.Common.ExceptionEventArgs e)
+        {
+            throw e.Exception;
+        }
+
+        private void Stream_DataReceived(object sender, Renci.SshNet.Common.ShellDataEventArgs e)
+        {
+
+        }
+
+        ~SshExecutor()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DockerClient.Core.ViewModels
+{
+    public enum StateType
+    {
+        Popup,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DockerClient.Mobile.Interfaces
+{
+    public interface IBaseUrl
+    {
+        string Get();
+    }
+}

@@ -1,0 +1,20 @@
+using Xamarin.CommunityToolkit.UI.Views.Options;
+using Xamarin.Forms;
+
+namespace DockerClient.Mobile.Views.Pages.Futures.Docker
+{
+    using Core.Assets.Localization;
+    using Core.ViewModels.Futures.Docker;
+
+    using Xam.UI;
+
+    /// <inheritdoc />
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class DockerPage : BasePage<DockerPageViewModel>
+    {
+        public DockerPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

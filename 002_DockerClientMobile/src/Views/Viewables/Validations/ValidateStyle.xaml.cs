@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace DockerClient.Mobile.Views.Viewables.Validations
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ValidateStyle : ResourceDictionary
+    {
+        public ValidateStyle()
+        {
+            // Loads the XAML entries; without it InvalidStyle and ValueToBoolConverter are
+            // missing.
+            InitializeComponent();
+        }
+    }
+}

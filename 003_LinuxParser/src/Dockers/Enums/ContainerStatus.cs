@@ -1,0 +1,8 @@
+namespace LinuxParser.Dockers.Enums
+{
+	public enum ContainerStatus
+	{
+		Running,
+		Exited
+	}
+}

@@ -1,0 +1,7 @@
+namespace LinuxParser.Dockers.Models
+{
+    public class ConfigFrom
+    {
+        public string Network { get; set; }
+    }
+}

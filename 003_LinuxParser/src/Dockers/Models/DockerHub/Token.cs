@@ -1,0 +1,7 @@
+namespace LinuxParser.Dockers.Models.DockerHub
+{
+    public class Token
+    {
+        public string token { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LinuxParser.Dockers.Models
+{
+    public class GraphDriver
+    {
+        public string Name { get; set; }
+    }
+}

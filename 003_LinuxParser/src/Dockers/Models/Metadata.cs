@@ -1,0 +1,9 @@
+using System;
+
+namespace LinuxParser.Dockers.Models
+{
+    public class Metadata
+    {
+        public DateTimeOffset LastTagTime { get; set; }
+    }
+}

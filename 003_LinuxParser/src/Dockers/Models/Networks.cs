@@ -1,0 +1,7 @@
+namespace LinuxParser.Dockers.Models
+{
+    public class Networks
+    {
+        public Bridge Bridge { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LinuxParser.Dockers.Models.Registry
+{
+    public class Catalog
+    {
+        public string[] repositories { get; set; }
+    }
+}

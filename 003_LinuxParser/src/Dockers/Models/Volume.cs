@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+namespace LinuxParser.Dockers.Models
+{
+    public class Volume
+    {
+        public string Name { get; set; }
+
+        public string Driver { get; set; }
+
+        public string Scope { get; set; }
+
+        public string Mountpoint { get; set; }
+
+        public string Labels { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace LinuxParser.Dockers.Modules
+{
+    public abstract class DockerBase
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace LinuxParser.Exceptions
+{
+    public class AccessDenidedException : Exception
+    {
+    }
+}

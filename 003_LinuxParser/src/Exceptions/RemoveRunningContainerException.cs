@@ -1,0 +1,11 @@
+using System;
+
+namespace LinuxParser.Exceptions
+{
+    public class RemoveRunningContainerException : Exception
+    {
+        public RemoveRunningContainerException(string message) : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LinuxParser
+{
+	public interface ICommandExecutor
+	{
+		string Execute(string command);
+	}
+}

@@ -1,0 +1,6 @@
+namespace LinuxParser
+{
+    public class ParserBase
+    {
+    }
+}

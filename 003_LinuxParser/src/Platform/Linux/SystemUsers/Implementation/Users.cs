@@ -1,0 +1,6 @@
+namespace Platform.Linux.SystemUsers.Implementation
+{
+    public class Users
+    {
+    }
+}

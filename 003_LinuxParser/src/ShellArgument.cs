@@ -1,0 +1,10 @@
+namespace LinuxParser
+{
+    internal static class ShellArgument
+    {
+        public static string Quote(string value)
+        {
+            return "'" + (value ?? "").Replace("'", "'\\''") + "'";
+        }
+    }
+}

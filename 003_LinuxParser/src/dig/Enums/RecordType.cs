@@ -1,0 +1,14 @@
+namespace LinuxParser.dig.Enums
+{
+    public enum RecordType
+    {
+        any,
+        a,
+        aaaa,
+        mx,
+        txt,
+        soa,
+        cname,
+        ns,
+    }
+}

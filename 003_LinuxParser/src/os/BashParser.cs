@@ -1,0 +1,17 @@
+using System;
+
+namespace LinuxParser.os
+{
+    public class BashParser
+    {
+        public string BashPasrser(string res)
+        {
+            if (res.Contains("not in the sudoers file"))
+            {
+                throw new UnauthorizedAccessException(res);
+            }
+
+            return res;
+        }
+    }
+}

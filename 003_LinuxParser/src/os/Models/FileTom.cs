@@ -1,0 +1,17 @@
+using SupportLib.Extensions;
+
+namespace LinuxParser.os.Models
+{
+    public class FileTom
+    {
+        public string FileSystem { get; set; }
+        public long Size { get; set; }
+        public string SizeMb => Size.FileSize();
+        public string UsedMb => Used.FileSize();
+        public string AvalibleMb => Avalible.FileSize();
+        public long Used { get; set; }
+        public long Avalible { get; set; }
+        public string UsedPercent { get; set; }
+        public string MountedOn { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace LinuxParser.os.Models
+{
+    public class TotalInfo
+    {
+        public string Distributiv { get; set; }
+        public Memory Memory { get; set; }
+        public IEnumerable<FileTom> Toms { get; set; }
+        public DiskInfo DiskInfo { get; set; }
+        public DateTime Started { get; set; }
+        public string Uptime { get; set; }
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LinuxParser.os.Models;
+using SupportLib.Extensions;
+
+namespace LinuxParser.os.Parsers
+{
+    public class InformationParser
+    {
+        public string Distributive(string text)
+        {
+            if(text.IsNull())
+                return string.Empty;
+
+            return text.Replace("Description:", "").Trim();
+        }
+
+        public DateTime Started(string text)
+        {
+            try
+            {
+                return DateTime.Parse(text);
+            }
+            catch (Exception e)
+            {
+                return DateTime.Now;
+            }
+        }
+
+        public string UpTime(DateTime date)
+        {
+            var diff = DateTime.Now - date;
+
+            return $"{diff.TotalDays.ToString("#")} days {diff.Hours}:{diff.Minutes}:{diff.Seconds}";
+        }
+
+        public Memory RunMemory(string text)
+        {
+            try
+            {
+                var memory = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)[1].Split(new string[] {" "}, StringSplitOptions.RemoveEmptyEntries);
+
+                return new Memory()
+                {
+                    Total = memory[1].ToLong() * 1024,
+                    Used = memory[2].ToLong() * 1024,
+                    Free = memory[3].ToLong() * 1024
+                };
+            }
+            catch (Exception e)
+            {
+                return new Memory();
+            }
+        }
+
+        public IEnumerable<FileTom> FileToms(string text)
+        {
+            var list = new List<FileTom>();
+            try
+            {
+                var kb = 1024;
+                var queue = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                for (var i = 1; i < queue.Length; i++)
+                {
+                    var memory = queue[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                    list.Add(new FileTom()
+                    {
+                        FileSystem = memory[0],
+                        Size = memory[1].ToLong() * kb,
+                        Used = memory[2].ToLong() * kb,
+                        Avalible = memory[3].ToLong() * kb,
+                        UsedPercent = memory[4],
+                        MountedOn = memory[5]
+
+                    });
+                }
+
+                return list;
+            }
+            catch (Exception e)
+            {
+                return list;
+            }
+        }
+
+        public DiskInfo DiskInfo(IEnumerable<FileTom> list)
+        {
+            var diskInfo = new DiskInfo();
+            foreach (var row in list)
+            {
+                if (row.FileSystem != "overlay")
+                {
+                    diskInfo.Avalible += row.Avalible;
+                    diskInfo.Size += row.Size;
+                    diskInfo.Used += row.Used;
+                }
+            }
+            
+            return diskInfo;
+        }
+
+
+        public TotalInfo Total(string text)
+        {
+            var multipleCommand = new MultipleCommand();
+            var queue = multipleCommand.ResultToLines(text).ToArray();
+            
+           return new TotalInfo()
+            {
+                Distributiv = Distributive(queue[0]),
+                Memory = RunMemory(queue[1]),
+                Toms = FileToms(queue[2]),
+                Started = Started(queue[3])
+            };
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace SupportLib.Enums
+{
+    public enum SendDataState
+    {
+        None,
+        Default,
+        Loading,
+        Error,
+        Success
+    }
+}

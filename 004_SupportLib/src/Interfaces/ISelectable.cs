@@ -1,0 +1,7 @@
+namespace SupportLib.Interfaces
+{
+    public interface ISelectable
+    {
+        bool IsSelected { get; set; }
+    }
+}

@@ -1,0 +1,58 @@
+using Rg.Plugins.Popup.Pages;
+using System;
+using System.Threading.Tasks;
+using Xam.UI.Core;
+using Xamarin.Forms;
+
+namespace Xam.UI
+{
+    public class BasePopupPage : PopupPage, IDisposable
+    {
+        protected BaseViewModel BaseViewModel
+        {
+            get
+            {
+                return this.BindingContext as BaseViewModel;
+            }
+        }
+
+        public void Dispose()
+        {
+            BaseViewModel?.Dispose();
+        }
+
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+
+            if (this.Parent == null) Dispose();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            Task.Run(async () =>
+            {
+                await Task.Delay(500);
+                if (BaseViewModel != null)
+                {
+                    await BaseViewModel.OnPageAppearing();
+                    BaseViewModel.StartLoadData();
+                }
+            });
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            Task.Run(async () =>
+            {
+                await Task.Delay(500);
+                if (BaseViewModel != null)
+                    await BaseViewModel.OnPageDisappearing();
+            });
+        }
+    }
+}
