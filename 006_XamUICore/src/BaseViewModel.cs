@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 
 using SupportLib.Enums;
-using SupportLib.Exceptions;
 using SupportLib.Models;
 
 using Xam.UI.Core.Helpers;

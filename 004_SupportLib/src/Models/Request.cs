@@ -1,0 +1,7 @@
+namespace SupportLib.Models
+{
+    public class Request
+    {
+        public string Url { get; set; }
+    }
+}
