@@ -93,7 +93,7 @@ namespace DockerClient.Core.ViewModels
 
         protected async Task StartTaskWithState(Action firstAction, Action lastAction = null)
         {
-            MainState = State.Progress;
+            MainState = State.Loading;
             
             try
             {
@@ -106,7 +106,7 @@ namespace DockerClient.Core.ViewModels
                 ShowError(e.Message);
             }
 
-            MainState = State.Complete;
+            MainState = State.Success;
         }
         
         protected async Task StartTaskWithLoading(Action firstAction, Action lastAction = null)

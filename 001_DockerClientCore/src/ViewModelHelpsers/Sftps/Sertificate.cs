@@ -20,7 +20,7 @@ namespace DockerClient.Core.ViewModelHelpsers.Sftps
 
         public async void Dialog(IDialogService dialogService, FileModel fileModel)
         {
-            var result = await dialogService.ShowAlertAsync("Сертификат", Assets.Res.cancel, null, "Конвертировать в pem");
+            var result = await dialogService.ShowAlertAsync("Сертификат", Assets.Res.cancel, null, new[] { "Конвертировать в pem" });
             if (result == "Конвертировать в pem")
             {
                 string publicPath = Path.Combine(Path.GetDirectoryName(fileModel.Path), "public_" + Path.GetFileNameWithoutExtension(fileModel.Path) + ".pem");

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using DockerClient.Core.Enums;
 using DockerClient.Core.Models;
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using LinuxParser.os;
 using LinuxParser.os.Models;
@@ -66,7 +65,7 @@ namespace DockerClient.Core.ViewModels.Devices
                     Information information = new Information(_sshExecute);
                     DeviceInfo = information.TotalInfo();
                     OnPropertyChanged(nameof(DeviceInfo));
-                    MainState = State.HasItems;
+                    MainState = State.Success;
                 });
             }
             catch (Exception e)

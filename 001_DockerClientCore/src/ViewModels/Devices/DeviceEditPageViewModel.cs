@@ -1,8 +1,6 @@
 using DockerClient.Core.Enums;
 using DockerClient.Core.Extentions;
 using DockerClient.Core.Models;
-using DockerClient.Core.Qr;
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using SupportLib.Validate;
 using System;

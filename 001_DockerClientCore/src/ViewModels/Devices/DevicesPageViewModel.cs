@@ -48,10 +48,10 @@ namespace DockerClient.Core.ViewModels.Devices
 
         public override Task LoadDataAsync()
         {
-            MainState = State.Idle;
+            MainState = State.None;
             Items = deviceRepository.Items().ToObservableCollection();
             OnPropertyChanged(nameof(Items));
-            if (Items.IsNullOrEmpty()) { MainState = State.NoData; }
+            if (Items.IsNullOrEmpty()) { MainState = State.Empty; }
             else { MainState = State.Success; }
             return Task.CompletedTask;
         }

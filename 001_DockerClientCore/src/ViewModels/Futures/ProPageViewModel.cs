@@ -65,17 +65,17 @@ namespace DockerClient.Core.ViewModels.Futures
         {
             if (isProVersion)
             {
-                MainState = SupportLib.Enums.State.Complete;
+                MainState = SupportLib.Enums.State.Success;
                 return;
             }
             
-            MainState = SupportLib.Enums.State.Progress;
+            MainState = SupportLib.Enums.State.Loading;
             var result = await _inAppBillingService.ProductInfo(Config.ProductId, ItemType.Subscription);
             
             if (result.IsSuccess)
             {
                 Price = result.Result.FirstOrDefault()?.LocalizedPrice;
-                MainState = SupportLib.Enums.State.Complete;
+                MainState = SupportLib.Enums.State.Success;
                 return;
             }
             

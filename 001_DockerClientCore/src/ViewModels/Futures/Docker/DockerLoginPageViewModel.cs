@@ -1,4 +1,3 @@
-using DockerClient.Core.Garrirel.Text.EditCode;
 using LinuxParser;
 using LinuxParser.Dockers;
 using SupportLib.Extensions;

@@ -1,4 +1,3 @@
-using DockerClient.Core.Garrirel.Text.EditCode;
 using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Models;
@@ -99,7 +98,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker
                 OnPropertyChanged(nameof(Images));
                 OnPropertyChanged(nameof(Containers));
                 Title = _docker.Version();
-                MainState = SupportLib.Enums.State.Succes;
+                MainState = SupportLib.Enums.State.Success;
             }
             catch (Exception e)
             {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using DockerClient.Core.Enums;
+using DockerClient.Core.Models;
 using DockerClient.Core.Repository;
 using FileViewer.Core.Interfaces;
 using FileViewer.Core.Models;

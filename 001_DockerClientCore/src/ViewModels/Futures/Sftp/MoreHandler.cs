@@ -3,6 +3,7 @@ using FileViewer.Core.Models;
 using DockerClient.Core.Experemental;
 using LinuxParser;
 using SupportLib.Models;
+using SupportLib.Extensions;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -93,7 +94,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
 
         private async Task RenameFileAsync(FileModel fileModel)
         {
-            var file = await dialogService.PromtAsync("Rename", "enter new name", "OK", "Cancel", text: fileModel.Name);
+            var file = await dialogService.PromtAsync("Rename", "enter new name", "OK", "Cancel", initialValue: fileModel.Name);
             if (!file.IsNullOrEmpty())
             {
                 var dir = Path.GetDirectoryName(fileModel.Path);

@@ -1,7 +1,6 @@
 using FileViewer.Core.Interfaces;
 using FileViewer.Core.Models;
 using DockerClient.Core.Experemental;
-using FileViewer.Core.Services;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using SupportLib.Enums;
@@ -16,10 +15,7 @@ using DockerClient.Core.ViewModelHelpsers.Sftps;
 using DockerClient.Core.Repository;
 using DockerClient.Core.Enums;
 using System.Collections.ObjectModel;
-using DockerClient.Core.Experemental.Ssh;
-using DockerClient.Core.Garrirel.Text.EditCode;
 using Xam.UI.Services.Inrefaces;
-using DockerClient.Core.Views.Core;
 
 namespace DockerClient.Core.ViewModels.Futures.Sftp
 {

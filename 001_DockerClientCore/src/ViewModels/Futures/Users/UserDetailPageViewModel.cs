@@ -22,7 +22,7 @@ namespace DockerClient.Core.ViewModels.Futures.Users
 
         public override Task LoadDataAsync()
         {
-            MainState = State.Complete;
+            MainState = State.Success;
             return Task.CompletedTask;
         }
     }

@@ -37,7 +37,7 @@ namespace DockerClient.Core.ViewModels.Futures.Users
             Users = users.ToObservableCollection();
             OnPropertyChanged(nameof(Users));
 
-            MainState = SupportLib.Enums.State.Complete;
+            MainState = SupportLib.Enums.State.Success;
             
             return Task.CompletedTask;
         }

@@ -1,4 +1,3 @@
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using LinuxParser.Dockers;
 using SupportLib.Enums;
@@ -33,7 +32,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Containers
         public override Task LoadDataAsync()
         {
             Text = _docker.Containers.ContainerLogs(ContainerId);
-            MainState = State.HasItems;
+            MainState = State.Success;
             return Task.CompletedTask;
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using DockerClient.Core.Enums;
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Models;
@@ -31,7 +30,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Containers
         {
             Detail = _docker.Containers.ContainerDetail(ContainerId);
             OnPropertyChanged(nameof(Detail));
-            MainState = State.HasItems;
+            MainState = State.Success;
         }
 
         public override async Task SelectMethod(string param)

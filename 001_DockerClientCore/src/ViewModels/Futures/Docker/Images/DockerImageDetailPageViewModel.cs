@@ -1,6 +1,5 @@
 using System;
 using DockerClient.Core.Enums;
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Modules;
@@ -52,7 +51,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Images
             OnPropertyChanged(nameof(Detail));
             ImageInfo = $"{Detail.Os} {Detail.Architecture} {((long)(Detail.Size / 1000ul) * 1024L).FileSize()}".Trim();
             Title = string.Join(" ", Detail.RepoTags);
-            MainState = State.HasItems;
+            MainState = State.Success;
         }
 
         public override async Task SelectMethod(string param)

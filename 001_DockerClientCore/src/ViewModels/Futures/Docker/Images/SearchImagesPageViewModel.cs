@@ -1,4 +1,3 @@
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Models;

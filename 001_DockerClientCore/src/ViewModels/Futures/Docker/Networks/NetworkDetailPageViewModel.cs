@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using LinuxParser.Dockers.Models;
 using SupportLib.Enums;
@@ -27,7 +26,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Networks
         {
             Detail = _docker.Network.NetworkDetail(Network);
             OnPropertyChanged(nameof(Detail));
-            MainState = State.HasItems;
+            MainState = State.Success;
             return Task.CompletedTask;
         }
     }

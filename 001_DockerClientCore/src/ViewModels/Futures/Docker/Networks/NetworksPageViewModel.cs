@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DockerClient.Core.Enums;
-using DockerClient.Core.ViewModels.Base;
 using LinuxParser;
 using Xam.UI.Services.Inrefaces;
 using Xamarin.CommunityToolkit.ObjectModel;
@@ -33,7 +32,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Networks
             var items = _docker.Network.Networks();
             Items = items.ToObservableCollection();
             OnPropertyChanged(nameof(Items));
-            MainState = State.HasItems;
+            MainState = State.Success;
             return Task.CompletedTask;
         }
     }

@@ -54,13 +54,13 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
             var items = _repository.Items();
             if (items.IsNullOrEmpty())
             {
-                MainState = State.NoItems;
+                MainState = State.Empty;
             }
             else
             {
                 Items = items.ToObservableCollection();
                 OnPropertyChanged(nameof(Items));
-                MainState = State.HasItems;
+                MainState = State.Success;
             }
             return Task.CompletedTask;
         }

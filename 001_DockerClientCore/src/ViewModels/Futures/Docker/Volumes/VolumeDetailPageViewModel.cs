@@ -2,7 +2,6 @@ using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Models;
 using System.Threading.Tasks;
-using DockerClient.Core.Views.Futures;
 using DockerClient.Core.Experemental;
 using DockerClient.Core.Enums;
 using Xam.UI.Services.Inrefaces;
@@ -30,7 +29,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Volumes
         {
             Detail = _docker.Volume.Detail(Title);
             OnPropertyChanged(nameof(Detail));
-            MainState = SupportLib.Enums.State.Succes;
+            MainState = SupportLib.Enums.State.Success;
             return Task.CompletedTask;
         }
        

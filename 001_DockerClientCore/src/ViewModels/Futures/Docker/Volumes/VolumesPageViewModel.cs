@@ -37,7 +37,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Volumes
             var volumes = _docker.Volume.Volumes();
             Items = volumes.ToObservableCollection();
             OnPropertyChanged(nameof(Items));
-            MainState = SupportLib.Enums.State.Succes;
+            MainState = SupportLib.Enums.State.Success;
         }
     }
 }
