@@ -3,9 +3,7 @@ using DIPS.Xamarin.UI;
 using DockerClient.Core;
 using DockerClient.Core.Enums;
 using DockerClient.Core.Export;
-using DockerClient.Core.Extensions;
 using DockerClient.Core.Models;
-using DockerClient.Core.Models.Events;
 using DockerClient.Core.Repository;
 using DockerClient.Core.SSH;
 using DockerClient.Core.ViewModelHelpsers.Sftps;
@@ -56,7 +54,6 @@ using SshClientService = DockerClient.Core.SSH.SshClientService;
 
 namespace DockerClient.Mobile
 {
-    [XamlFilePath("App.xaml")]
     public partial class App : XamApplication
     {
         public App()
@@ -165,11 +162,11 @@ namespace DockerClient.Mobile
             services.AddTransient<UsersPageViewModel>();
             services.AddTransient<UserDetailPageViewModel>();
 
-            Routing.RegisterRoute(PageEnum.Devices.ToString(), typeof(DevicesPage));
+            Routing.RegisterRoute(PageEnum.DeviceList.ToString(), typeof(DevicesPage));
             Routing.RegisterRoute(PageEnum.DeviceEdit.ToString(), typeof(DeviceEditPage));
             Routing.RegisterRoute(PageEnum.DeviceDetail.ToString(), typeof(DeviceDetailPage));
             Routing.RegisterRoute(PageEnum.Terminal.ToString(), typeof(TerminalPage));
-            Routing.RegisterRoute(PageEnum.Sftp.ToString(), typeof(SftpPage));
+            Routing.RegisterRoute(PageEnum.SFTP.ToString(), typeof(SftpPage));
            
             Routing.RegisterRoute(PageEnum.TextEditor.ToString(), typeof(TextEditorPage));
             //docker
@@ -178,17 +175,17 @@ namespace DockerClient.Mobile
             Routing.RegisterRoute(PageEnum.DockerImageDetail.ToString(), typeof(DockerImageDetailPage));
             //docker container
             Routing.RegisterRoute(PageEnum.DockerContainerDetail.ToString(), typeof(DockerContainerDetailPage));
-            Routing.RegisterRoute(PageEnum.ContainerLogs.ToString(), typeof(ContainerLogsPage));
+            Routing.RegisterRoute(PageEnum.DockerContainerLogs.ToString(), typeof(ContainerLogsPage));
             //Search images
-            Routing.RegisterRoute(PageEnum.SearchImages.ToString(), typeof(SearchImagesPage));
+            Routing.RegisterRoute(PageEnum.DockerSearchImages.ToString(), typeof(SearchImagesPage));
             //docker networks
-            Routing.RegisterRoute(PageEnum.Networks.ToString(), typeof(NetworksPage));
+            Routing.RegisterRoute(PageEnum.DockerNetworks.ToString(), typeof(NetworksPage));
             //VolumesPage
             //VolumeDetailPage
-            Routing.RegisterRoute(PageEnum.Volumes.ToString(), typeof(VolumesPage));
-            Routing.RegisterRoute(PageEnum.VolumeDetail.ToString(), typeof(VolumeDetailPage));
+            Routing.RegisterRoute(PageEnum.DockerVolumes.ToString(), typeof(VolumesPage));
+            Routing.RegisterRoute(PageEnum.DockerVolumeDetail.ToString(), typeof(VolumeDetailPage));
             //Networks Detail
-            Routing.RegisterRoute(PageEnum.NetworkDetail.ToString(), typeof(NetworkDetailPage));
+            Routing.RegisterRoute(PageEnum.DockerNetworkDetail.ToString(), typeof(NetworkDetailPage));
             Routing.RegisterRoute(PageEnum.ExecuteCommandPage.ToString(), typeof(ExecuteCommandPage));
             Routing.RegisterRoute(PageEnum.QrExportPage.ToString(), typeof(QrExportPage));
             Routing.RegisterRoute(PageEnum.QrScanPage.ToString(), typeof(QrScanPage));
@@ -197,16 +194,16 @@ namespace DockerClient.Mobile
             //List
             //Edit
             //Details
-            Routing.RegisterRoute(PageEnum.RegistryList.ToString(), typeof(RegistryListPage));
+            Routing.RegisterRoute(PageEnum.DockerRegistry.ToString(), typeof(RegistryListPage));
             Routing.RegisterRoute(PageEnum.RegistryEdit.ToString(), typeof(RegistryEditPage));
             Routing.RegisterRoute(PageEnum.RegistryDetail.ToString(), typeof(RegistryDetailPage));
             Routing.RegisterRoute(PageEnum.RegistryManifest.ToString(), typeof(RegistryManifestPage));
             //Settings
-            Routing.RegisterRoute(PageEnum.Settings.ToString(), typeof(SettingsPage));
+            Routing.RegisterRoute(PageEnum.SettingsPage.ToString(), typeof(SettingsPage));
 
             //users
-            Routing.RegisterRoute(PageEnum.UsersPage.ToString(), typeof(UsersPage));
-            Routing.RegisterRoute(PageEnum.UserDetailPage.ToString(), typeof(UserDetailPage));
+            Routing.RegisterRoute(PageEnum.Users.ToString(), typeof(UsersPage));
+            Routing.RegisterRoute(PageEnum.UserDetail.ToString(), typeof(UserDetailPage));
 
 
             services.RegisterForNavigation<ProPageViewModel, ProPage>("ProPage");

@@ -16,8 +16,10 @@ namespace Xam.UI.Extensions
 
         public string FontFamily { get; set; }
 
+        [TypeConverter(typeof(DrawingColorTypeConverter))]
         public System.Drawing.Color DarkColor { get; set; }
 
+        [TypeConverter(typeof(DrawingColorTypeConverter))]
         public System.Drawing.Color LightColor { get; set; }
 
         public ImageSource ProvideValue(IServiceProvider serviceProvider)
@@ -36,6 +38,17 @@ namespace Xam.UI.Extensions
         object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
         {
             return ProvideValue(serviceProvider);
+        }
+    }
+
+    /// <summary>
+    /// Reads a colour's name, as XAML writes it, into a System.Drawing.Color.
+    /// </summary>
+    public class DrawingColorTypeConverter : TypeConverter
+    {
+        public override object ConvertFromInvariantString(string value)
+        {
+            return System.Drawing.Color.FromName(value);
         }
     }
 }

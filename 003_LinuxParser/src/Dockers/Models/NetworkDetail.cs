@@ -10,6 +10,10 @@ namespace LinuxParser.Dockers.Models
 
         public string Scope { get; set; }
 
+        public string Created { get; set; }
+
+        public bool Attachable { get; set; }
+
         public bool EnableIPv6 { get; set; }
 
         public bool Internal { get; set; }

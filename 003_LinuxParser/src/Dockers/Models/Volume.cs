@@ -13,5 +13,9 @@ namespace LinuxParser.Dockers.Models
         public string Mountpoint { get; set; }
 
         public string Labels { get; set; }
+
+        public string CreatedAt { get; set; }
+
+        public object Options { get; set; }
     }
 }

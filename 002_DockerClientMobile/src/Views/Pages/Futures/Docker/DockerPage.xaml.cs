@@ -1,9 +1,9 @@
 using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace DockerClient.Mobile.Views.Pages.Futures.Docker
 {
-    using Core.Assets.Localization;
     using Core.ViewModels.Futures.Docker;
 
     using Xam.UI;

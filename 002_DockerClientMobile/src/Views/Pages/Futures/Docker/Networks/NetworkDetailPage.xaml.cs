@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using DockerClient.Core.ViewModels.Futures.Docker.Networks;
-using LinuxParser.Dockers.Commands.Networks;
 using LinuxParser.Dockers.Models;
 using Xam.UI;
 using Xam.UI.StateContainer;

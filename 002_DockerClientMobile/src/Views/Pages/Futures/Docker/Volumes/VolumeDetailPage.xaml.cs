@@ -1,6 +1,4 @@
 using DockerClient.Core.ViewModels.Futures.Docker.Volumes;
-using DockerClient.Mobile.ViewModels.Pages.Futures.Docker;
-using DockerClient.Mobile.Views.Pages.Futures.Docker.Containers.RenderPages;
 using Xam.UI;
 using Xamarin.Essentials;
 using Xamarin.Forms;

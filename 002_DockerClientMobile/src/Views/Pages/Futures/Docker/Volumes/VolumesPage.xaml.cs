@@ -2,7 +2,6 @@ using Xam.UI;
 using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DockerClient.Core.Providers;
 using DockerClient.Core.ViewModels.Futures.Docker.Volumes;
 
 namespace DockerClient.Mobile.Views.Pages.Futures.Docker.Volumes

@@ -1,0 +1,7 @@
+namespace LinuxParser.Dockers.Models
+{
+    public class ContainerConfig
+    {
+        public string Image { get; set; }
+    }
+}

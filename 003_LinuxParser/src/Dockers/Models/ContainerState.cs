@@ -1,0 +1,7 @@
+namespace LinuxParser.Dockers.Models
+{
+    public class ContainerState
+    {
+        public string Status { get; set; }
+    }
+}
