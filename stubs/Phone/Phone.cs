@@ -250,7 +250,8 @@ namespace DockerClient.Phone
                         Add(text, depth, value, label, tap);
                     return;
                 case Entry entry:
-                    Add(text, depth, $"[entry {entry.Placeholder}] {(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? "****" : entry.Text)}", entry, type: t => entry.Text = t);
+                    var invalid = Xam.UI.AttachedProperties.IsValid.GetIsValid(entry) ? "" : " (invalid)";
+                    Add(text, depth, $"[entry {entry.Placeholder}] {(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? "****" : entry.Text)}{invalid}", entry, type: t => entry.Text = t);
                     return;
                 case Editor editor:
                     Add(text, depth, $"[editor {editor.Placeholder}] {editor.Text}", editor, type: t => editor.Text = t.Replace("\\n", "\n"));
