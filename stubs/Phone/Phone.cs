@@ -491,6 +491,13 @@ namespace DockerClient.Phone
                     return;
                 }
                 var page = Page;
+                // the navigation bar's back arrow runs the page's Shell.BackButtonBehavior command when it has one
+                var behavior = Shell.GetBackButtonBehavior(page);
+                if (behavior?.Command != null)
+                {
+                    behavior.Command.Execute(behavior.CommandParameter);
+                    return;
+                }
                 if (!page.SendBackButtonPressed())
                     Shell.Current.Navigation.PopAsync();
             });
