@@ -51,6 +51,10 @@ namespace Xam.UI.StateContainer {
                     if(Content != null)
                         await Task.Delay(30);
 
+                    // a state set while this one waited chooses the content itself
+                    if (!Equals(State, newValue))
+                        break;
+
                     Content = stateCondition.Content;
                     break;
                 }
