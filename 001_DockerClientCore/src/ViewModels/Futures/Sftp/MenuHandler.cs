@@ -82,7 +82,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
                  {
                      using (var openStream = File.Open(result.FullPath, FileMode.Open, FileAccess.Read, FileShare.None))
                      {
-                         var path = Path.Combine(Title, result.FileName);
+                         var path = Path.Combine(_path, result.FileName);
                          await _sftpRepository.UploadFiles(openStream, path);
 
                          ShowSucces("File uploaded!");

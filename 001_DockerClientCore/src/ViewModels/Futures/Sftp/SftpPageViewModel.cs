@@ -98,7 +98,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
             await StartTaskWithState(() =>
             {
                 var files = _fsRepository.List(path)
-                            .Remove(w => w.Path == path)
+                            .Remove(w => w.Path == Title)
                             .OrderByDescending(o => o.IsFolder);
 
                 Items = new ObservableCollection<FileModel>(files);
