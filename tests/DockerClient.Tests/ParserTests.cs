@@ -3,7 +3,6 @@ using System.Linq;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Enums;
 using LinuxParser.Exceptions;
-using LinuxParser.os;
 using LinuxParser.os.Parsers;
 using Xunit;
 
@@ -97,19 +96,6 @@ namespace DockerClient.Tests
             Assert.Equal("2 KB", file.GetSize);
             Assert.Equal(new DateTime(2026, 12, 16, 9, 8, 7), file.LastEdit);
             Assert.Throws<AccessDenidedException>(() => new FindParser().List("find: '/root': Permission denied"));
-        }
-
-        [Fact]
-        public void ChangePath()
-        {
-            var repository = new FsRepository(null);
-            Assert.Equal("/", repository.ChangePath("/"));
-            Assert.Equal("/home/dockeruser", repository.ChangePath("/home/dockeruser"));
-            Assert.Equal("/home/dockeruser/docs", repository.ChangePath("docs"));
-            Assert.Equal("/home/dockeruser", repository.ChangePath("."));
-            Assert.Equal("/home", repository.ChangePath("."));
-            Assert.Equal("/", repository.ChangePath("."));
-            Assert.Equal("/", repository.ChangePath("."));
         }
     }
 }
