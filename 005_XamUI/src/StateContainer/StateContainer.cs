@@ -51,6 +51,10 @@ namespace Xam.UI.StateContainer {
                     if(Content != null)
                         await Task.Delay(30);
 
+                    // a state set during the delay (Loading, then Success) chooses the content itself
+                    if (!Equals(State?.ToString(), newValue?.ToString()))
+                        break;
+
                     Content = stateCondition.Content;
                     break;
                 }
