@@ -128,6 +128,8 @@ namespace SupportLib.Extensions
 
                 var dataStr = new Data<string>(code, await result.Content.ReadAsStringAsync());
                 var response = new Data<T>(dataStr.Code);
+                if (!response.IsValid)
+                    response.Error = result.ReasonPhrase;
 
                 if (typeof(T) == typeof(string))
                     response.Result = (T)(object)dataStr.Result;

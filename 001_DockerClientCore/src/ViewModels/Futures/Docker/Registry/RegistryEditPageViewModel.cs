@@ -48,6 +48,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
             _registryRepository = registryRepository;
             _dialogService = dialogService;
             _appState = appState;
+            IsEnable = true;
         }
 
         public override void OnPagePushing(params object[] parameters)
