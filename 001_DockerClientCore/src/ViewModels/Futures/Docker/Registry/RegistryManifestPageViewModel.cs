@@ -49,7 +49,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
             { 
                 await StartTask(() =>
                 {
-                    string repository = _privateRepository.Replace("https://", "");
+                    string repository = _privateRepository.Replace("https://", "").Replace("http://", "");
                     string tag = _image + ":" + _tag;
                   _docker.Image.Pull(tag, repository);
                 });
