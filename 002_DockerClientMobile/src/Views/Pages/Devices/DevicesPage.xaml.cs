@@ -20,6 +20,8 @@ namespace  DockerClient.Mobile.Views.Pages.Devices
         public DevicesPage()
         {
             InitializeComponent();
+            if (!FeatureFlags.SettingPage)
+                ToolbarItems.Remove(settings);
         }
     }
 }
