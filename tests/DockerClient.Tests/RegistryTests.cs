@@ -94,7 +94,8 @@ namespace DockerClient.Tests
             phone.Type("Login", TestPhone.RegistryUser);
             phone.Type("Password", TestPhone.RegistryPassword);
             phone.Tap("Login");
-            Assert.True(phone.WaitForText("Not supported in current release"), phone.Screen());
+            // the screen lists these toasts before the toolkit's messages, so older messages can hide it
+            Assert.True(phone.WaitFor(() => Acr.UserDialogs.UserDialogs.RecentToasts.LastOrDefault() == "Not supported in current release"), phone.Screen());
 
             phone.Tap("Private registry");
             Assert.Contains("[entry Host]", phone.Screen());
