@@ -32,7 +32,7 @@ namespace LinuxParser.os.Parsers
         {
             var diff = DateTime.Now - date;
 
-            return $"{diff.TotalDays.ToString("#")} days {diff.Hours}:{diff.Minutes}:{diff.Seconds}";
+            return $"{diff.Days} days {diff.Hours}:{diff.Minutes}:{diff.Seconds}";
         }
 
         public Memory RunMemory(string text)
