@@ -55,10 +55,11 @@ namespace DockerClient.Core.SSH
             // prompt's colon before writing the root password.
             stream.Expect(new Regex(@"([$#>:])"));
             stream.WriteLine(MemoryStorage.GetData().RootPassword);
-            // The one-second pause gives su time to switch user before the command is sent; only
-            // output already received is returned.
+            // The one-second pauses give su time to switch user before the command is sent, and the
+            // command time to answer; only output received by then is returned.
             Task.Delay(1000).Wait();
             stream.WriteLine(command);
+            Task.Delay(1000).Wait();
             return stream.Read();
         }
 
