@@ -218,7 +218,7 @@ namespace DockerClient.Phone
 
             if (Acr.UserDialogs.UserDialogs.IsLoading)
                 text.AppendLine("(loading...)");
-            foreach (var toast in Acr.UserDialogs.UserDialogs.RecentToasts.Concat(Xamarin.CommunityToolkit.Helpers.ShownMessages.Recent).TakeLast(3))
+            foreach (var toast in Acr.UserDialogs.UserDialogs.RecentToasts.TakeLast(3).Concat(Xamarin.CommunityToolkit.Helpers.ShownMessages.Recent.TakeLast(3)))
                 text.AppendLine($"[toast] {toast}");
             if (_dialog != null)
                 text.AppendLine(_dialog.Text);

@@ -27,22 +27,7 @@ namespace DockerClient.Tests
         /// </summary>
         private static Phone.Phone Open()
         {
-            var phone = TestPhone.Home();
-            TestPhone.LocalConnection();
-            ((DevicesPageViewModel)phone.Page.BindingContext).RepeatAsync().Wait();
-            Assert.True(phone.WaitFor(() =>
-            {
-                try
-                {
-                    phone.Tap("[row] local server");
-                    return true;
-                }
-                catch (InvalidOperationException)
-                {
-                    return false;
-                }
-            }), phone.Screen());
-            Assert.True(phone.WaitFor(() => phone.Page.Title == "local server"), phone.Screen());
+            var phone = TestPhone.OpenDevice();
             Assert.True(phone.WaitForText("[tap] Users"), phone.Screen());
             return phone;
         }

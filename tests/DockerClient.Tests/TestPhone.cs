@@ -99,8 +99,19 @@ namespace DockerClient.Tests
             var phone = Home();
             LocalConnection();
             ((DevicesPageViewModel)phone.Page.BindingContext).RepeatAsync().Wait();
-            Assert.True(phone.WaitForText("local server"), phone.Screen());
-            phone.Tap("local server");
+            // the page may reload its list meanwhile, so the row is tapped once it stands
+            Assert.True(phone.WaitFor(() =>
+            {
+                try
+                {
+                    phone.Tap("[row] local server");
+                    return true;
+                }
+                catch (InvalidOperationException)
+                {
+                    return false;
+                }
+            }), phone.Screen());
             Assert.True(phone.WaitFor(() => phone.Page.Title == "local server"), phone.Screen());
             return phone;
         }
