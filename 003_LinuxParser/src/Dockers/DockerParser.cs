@@ -162,7 +162,7 @@ namespace LinuxParser.Dockers
         {
             Wrap(res);
 
-            if (res != containerId)
+            if (res.Trim() != containerId)
             {
                 throw new Exceptions.StopContainerException(res);
             }
