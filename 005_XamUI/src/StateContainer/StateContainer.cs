@@ -51,6 +51,10 @@ namespace Xam.UI.StateContainer {
                     if(Content != null)
                         await Task.Delay(30);
 
+                    // a state set during the delay has chosen its own content: this one is stale
+                    if (!Equals(State, newValue))
+                        break;
+
                     Content = stateCondition.Content;
                     break;
                 }
