@@ -250,7 +250,7 @@ namespace DockerClient.Phone
                         Add(text, depth, value, label, tap);
                     return;
                 case Entry entry:
-                    Add(text, depth, $"[entry {entry.Placeholder}] {(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? "****" : entry.Text)}", entry, type: t => entry.Text = t);
+                    Add(text, depth, $"[entry {entry.Placeholder}] {(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? "****" : entry.Text)}{(Xam.UI.AttachedProperties.IsValid.GetIsValid(entry) ? "" : " (invalid)")}", entry, type: t => entry.Text = t);
                     return;
                 case Editor editor:
                     Add(text, depth, $"[editor {editor.Placeholder}] {editor.Text}", editor, type: t => editor.Text = t.Replace("\\n", "\n"));
@@ -419,6 +419,8 @@ namespace DockerClient.Phone
                 yield return label.Text ?? label.FormattedText.ToString();
             if (element is Button button && !string.IsNullOrWhiteSpace(button.Text))
                 yield return $"[{button.Text}]";
+            if (element is DockerClient.Mobile.Views.Controls.ActivityStatus status)
+                yield return $"[{status.State}]";
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 foreach (var value in Texts(child))
                     yield return value;
