@@ -420,6 +420,8 @@ namespace DockerClient.Phone
                 yield return label.Text ?? label.FormattedText.ToString();
             if (element is Button button && !string.IsNullOrWhiteSpace(button.Text))
                 yield return $"[{button.Text}]";
+            if (element is DockerClient.Mobile.Views.Controls.ActivityStatus status)
+                yield return $"[{status.State}]";
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 foreach (var value in Texts(child))
                     yield return value;
