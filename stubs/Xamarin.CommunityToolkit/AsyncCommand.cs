@@ -7,44 +7,16 @@ using System.Windows.Input;
 
 namespace Xamarin.CommunityToolkit.ObjectModel
 {
-    public class AsyncCommand : ICommand
+    public class AsyncCommand : AsyncCommand<object>
     {
-        private readonly Func<Task> execute;
-        private readonly Func<object, bool> canExecute;
-        private readonly Action<Exception> onException;
-
         public AsyncCommand(Func<Task> execute, Func<object, bool> canExecute = null, Action<Exception> onException = null)
+            : base(execute == null ? throw new ArgumentNullException(nameof(execute)) : _ => execute(), canExecute, onException)
         {
-            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
-            this.canExecute = canExecute;
-            this.onException = onException;
-        }
-
-        public event EventHandler CanExecuteChanged;
-
-        public bool CanExecute(object parameter)
-        {
-            return canExecute?.Invoke(parameter) ?? true;
-        }
-
-        public void Execute(object parameter)
-        {
-            CommandRunner.FireAndForget(ExecuteAsync(), onException);
         }
 
         public Task ExecuteAsync()
         {
-            return execute();
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void ChangeCanExecute()
-        {
-            RaiseCanExecuteChanged();
+            return ExecuteAsync(null);
         }
     }
 
