@@ -1,12 +1,13 @@
 using System;
 using SupportLib.Extensions;
+using SupportLib.Helpers;
 
 namespace FileViewer.Core.Models
 {
     /// <summary>
     /// A file or folder as the server lists it.
     /// </summary>
-    public class FileModel
+    public class FileModel : Bindable
     {
         public string Permission { get; set; }
 
@@ -22,7 +23,15 @@ namespace FileViewer.Core.Models
 
         public bool IsFolder { get; set; }
 
-        public string Path { get; set; }
+        public string Path
+        {
+            get => Get<string>();
+            set
+            {
+                Set(value);
+                OnPropertyChanged(nameof(Name));
+            }
+        }
 
         public string Name
         {
