@@ -47,7 +47,7 @@ namespace DockerClient.Tests
             Listed(phone, "/");
 
             Browse(phone, home);
-            Vm(phone).Select.Execute("root");
+            phone.Tap("[toolbar] root");
             Assert.True(phone.WaitFor(() => Loaded(phone, "/")), phone.Screen());
 
             phone.Tap("[toolbar] exit");
@@ -142,7 +142,7 @@ namespace DockerClient.Tests
                 More(phone, "e.txt", "Edit");
                 Assert.True(phone.WaitFor(() => phone.Page is TextEditorPage), phone.Screen());
                 phone.Type("[editor", "discarded");
-                ((TextEditorPageViewModel)phone.Page.BindingContext).Select.Execute("cancel");
+                phone.Back();
                 Assert.True(phone.WaitFor(() => phone.Page is SftpPage), phone.Screen());
                 Thread.Sleep(300);
                 Assert.Equal("new text\n", Cat($"{box}/e.txt"));
@@ -173,6 +173,7 @@ namespace DockerClient.Tests
                 Answer(phone, "renamed.sh");
                 Assert.True(phone.WaitFor(() => Sh($"ls {box}").Split('\n').Contains("renamed.sh")), phone.Screen());
                 Assert.DoesNotContain("run.sh", Sh($"ls {box}"));
+                Assert.True(phone.WaitFor(() => phone.Screen().Contains("[row] renamed.sh  ")), phone.Screen());
             }
             finally
             {
