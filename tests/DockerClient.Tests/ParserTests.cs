@@ -1,8 +1,12 @@
 using System;
 using System.Linq;
+using LinuxParser;
 using LinuxParser.Dockers;
+using LinuxParser.Dockers.Modules;
 using LinuxParser.Dockers.Enums;
 using LinuxParser.Exceptions;
+using LinuxParser.openSsl;
+using LinuxParser.os;
 using LinuxParser.os.Parsers;
 using Xunit;
 
@@ -49,6 +53,40 @@ namespace DockerClient.Tests
             Assert.Throws<RemoveRunningContainerException>(() => _parser.DeleteContaner("Error response from daemon: You cannot remove a running container a1b2. Stop the container before attempting removal or force remove"));
             Assert.Throws<UnauthorizedAccessException>(() => _parser.Login("Error response from daemon: Get \"http://127.0.0.1:5000/v2/\": unauthorized: incorrect username or password"));
             _parser.Login("Login Succeeded");
+        }
+    }
+
+    /// <summary>
+    /// Passwords go to the commands' standard input, not their command lines.
+    /// </summary>
+    public class PasswordTests : ICommandExecutor
+    {
+        private string _command;
+        private string _input;
+
+        public string Execute(string command)
+        {
+            return Execute(command, null);
+        }
+
+        public string Execute(string command, string input)
+        {
+            (_command, _input) = (command, input);
+            return "Login Succeeded";
+        }
+
+        [Fact]
+        public void PasswordsAreWrittenToStandardInput()
+        {
+            new DockerLogin(this, new DockerParser()).Login("user", "s3cret", "127.0.0.1:5000");
+            Assert.Equal(("docker login -u 'user' --password-stdin '127.0.0.1:5000'", "s3cret"), (_command, _input));
+
+            new Users(this).ChangePassword("user", "a\\b'c");
+            Assert.Equal(("sudo passwd 'user'", "a\\b'c\na\\b'c\n"), (_command, _input));
+
+            new OpenSSL(this).PfxToPrivatePem("c.pfx", "key.pem", "s3cret");
+            Assert.DoesNotContain("s3cret", _command);
+            Assert.Equal("s3cret\n", _input);
         }
     }
 

@@ -3,6 +3,7 @@ using Renci.SshNet;
 using SupportLib.Extensions;
 using System;
 using System.Collections.Generic;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using DockerClient.Core.Models;
@@ -36,6 +37,28 @@ namespace DockerClient.Core.SSH
             sshCmd.Execute();
             // Error text that fails IsNull becomes the exception message instead of returning
             // output.
+            if (sshCmd.Error.IsNull())
+            {
+                return sshCmd.Result;
+            }
+            throw new Exception(sshCmd.Error);
+        }
+
+        public string Execute(string command, string input)
+        {
+            if (!sshClient.IsConnected)
+            {
+                sshClient.Connect();
+            }
+
+            using SshCommand sshCmd = sshClient.CreateCommand(command);
+            var execution = sshCmd.BeginExecute();
+            using (var stdin = sshCmd.CreateInputStream())
+            {
+                var bytes = Encoding.UTF8.GetBytes(input);
+                stdin.Write(bytes, 0, bytes.Length);
+            }
+            sshCmd.EndExecute(execution);
             if (sshCmd.Error.IsNull())
             {
                 return sshCmd.Result;

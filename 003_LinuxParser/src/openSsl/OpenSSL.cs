@@ -17,7 +17,7 @@ namespace LinuxParser.openSsl
         public string PfxToPublicPem(string pfxFile, string certPem, string password = "")
         {
             var command = _openSslCommand.PfxToPublicPem(pfxFile, certPem, password);
-            return _executor.Execute(command);
+            return _executor.Execute(command, password + "\n");
         }
 
 
@@ -35,7 +35,7 @@ namespace LinuxParser.openSsl
         public string ConvertToPFX(string crtFile, string keyFile, string pfxFile, string password)
         {
             var command = _openSslCommand.ConvertToPFX(crtFile, keyFile, pfxFile, password);
-            return _executor.Execute(command);
+            return _executor.Execute(command, password + "\n");
         }
 
         
@@ -43,26 +43,29 @@ namespace LinuxParser.openSsl
         public string PfxToPrivatePem(string pfxFile, string privateKeyPem, string password = "")
         {
             var command = _openSslCommand.PfxToPrivatePem(pfxFile, privateKeyPem, password);
-            return _executor.Execute(command);
+            return _executor.Execute(command, password + "\n");
         }
     }
 
+    /// <summary>
+    /// The commands read the password from standard input (a line), not from their arguments.
+    /// </summary>
     public class OpenSslCommand
     {
         public string ConvertToPFX(string crtFile, string keyFile, string pfxFile, string password)
         {
-            return $"openssl pkcs12 -export -password pass:{password.ToShellArgument()} -in {crtFile.ToShellArgument()} -inkey {keyFile.ToShellArgument()} -out {pfxFile.ToShellArgument()}";
+            return $"openssl pkcs12 -export -password stdin -in {crtFile.ToShellArgument()} -inkey {keyFile.ToShellArgument()} -out {pfxFile.ToShellArgument()}";
         }
 
 
         public string PfxToPrivatePem(string pfxFile, string privateKeyPem, string password = "")
         {
-            return $"openssl pkcs12 -in {pfxFile.ToShellArgument()} -nocerts -nodes -passin pass:{password.ToShellArgument()} -out {privateKeyPem.ToShellArgument()}";
+            return $"openssl pkcs12 -in {pfxFile.ToShellArgument()} -nocerts -nodes -passin stdin -out {privateKeyPem.ToShellArgument()}";
         }
 
         public string PfxToPublicPem(string pfxFile, string certPem, string password = "")
         {
-            return $"openssl pkcs12 -in {pfxFile.ToShellArgument()} -nokeys -passin pass:{password.ToShellArgument()} -out {certPem.ToShellArgument()}";
+            return $"openssl pkcs12 -in {pfxFile.ToShellArgument()} -nokeys -passin stdin -out {certPem.ToShellArgument()}";
         }
     }
 }

@@ -102,7 +102,7 @@ namespace LinuxParser.os
 
         public void ChangePassword(string userName, string password)
         {
-            var result = _executer.Execute($"sudo echo -e " + (password + "\n" + password).ToShellArgument() + " | sudo passwd " + userName.ToShellArgument());
+            var result = _executer.Execute("sudo passwd " + userName.ToShellArgument(), password + "\n" + password + "\n");
         }
 
         public void ChangeGroupId(string groupName, int id)

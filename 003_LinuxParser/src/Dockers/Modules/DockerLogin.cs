@@ -16,14 +16,14 @@ namespace LinuxParser.Dockers.Modules
         public void Login(string login, string password, string server = null)
         {
             var builder = new StringBuilder();
-            builder.Append($"docker login -u {ShellArgument.Quote(login)} -p {ShellArgument.Quote(password)}");
+            builder.Append($"docker login -u {ShellArgument.Quote(login)} --password-stdin");
 
             if (!server.IsNullOrEmpty())
             {
                 builder.Append($" {ShellArgument.Quote(server)}");
             }
 
-            var res = _executor.Execute(builder.ToString());
+            var res = _executor.Execute(builder.ToString(), password);
 
             _parser.Login(res);
         }
