@@ -1,7 +1,11 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using DockerClient.Core.Models;
 using DockerClient.Core.Repository;
+using DockerClient.Core.SSH;
 using DockerClient.Core.ViewModels.Devices;
 using DockerClient.Mobile.Views.Pages.Devices;
 using Newtonsoft.Json;
@@ -86,10 +90,38 @@ namespace DockerClient.Tests
             Assert.True(phone.WaitForText("Connection to host success"), phone.Screen());
             Assert.True(IsValid.GetIsValid(name));
 
+            // the server's key is kept at the first connection; another key for it later is refused
+            var kept = File.ReadAllText(KnownHosts.FilePath);
+            Assert.Contains($"[{TestPhone.SshHost}]:{TestPhone.SshPort} ", kept);
+            try
+            {
+                File.WriteAllText(KnownHosts.FilePath, Regex.Replace(kept, @"(\]:\d+ \S+ )\S{8}", "${1}AAAAAAAA"));
+                phone.Tap("Test connection");
+                Assert.True(phone.WaitForText("Host key could not be verified"), phone.Screen());
+            }
+            finally
+            {
+                File.WriteAllText(KnownHosts.FilePath, kept);
+            }
+
             phone.Tap("Save");
             Assert.True(phone.WaitForText("[row] tested"), phone.Screen());
             var repository = TestPhone.Resolve<IRepository<ConnectionModel>>();
             repository.Delete(repository.Items().Single(c => c.ConnectionName == "tested"));
+        }
+
+        [Fact]
+        public void ConnectionTestOfTheServiceConnects()
+        {
+            TestPhone.Home();
+            var service = TestPhone.Resolve<SshClientService>();
+            var model = new ConnectionModel { Host = TestPhone.SshHost, Port = TestPhone.SshPort, UserName = TestPhone.SshUser, Password = "wrong password" };
+            Assert.ThrowsAny<Exception>(() => service.TestConncrt(model));
+
+            model.Password = TestPhone.SshPassword;
+            service.TestConncrt(model);
+            service.SetData(model);
+            Assert.Equal("ok\n", service.ExecuteCommand("echo ok").Result);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using DockerClient.Core.Models;
+using DockerClient.Core.SSH;
 using Renci.SshNet;
 using SupportLib.Extensions;
 using System.IO;
@@ -15,12 +16,15 @@ namespace DockerClient.Core.Repository
         {
             var userData = MemoryStorage.GetData();
             sftpClient = new SftpClient(userData.Host, userData.Port, userData.UserName, userData.Password);
+            sftpClient.HostKeyReceived += KnownHosts.Check;
             MemoryStorage.OnChangeData += CredChanged;
         }
 
         private void CredChanged(object sender, ConnectionModel userData)
         {
+            sftpClient.Dispose();
             sftpClient = new SftpClient(userData.Host, userData.Port, userData.UserName, userData.Password);
+            sftpClient.HostKeyReceived += KnownHosts.Check;
         }
 
         private bool TryConnect()

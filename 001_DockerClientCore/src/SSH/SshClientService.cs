@@ -16,9 +16,10 @@ namespace DockerClient.Core.SSH
 
         public void TestConncrt(ConnectionModel connectionModel)
         {
-            var client = sshClient = new Renci.SshNet.SshClient(connectionModel.Host, connectionModel.Port, connectionModel.UserName, connectionModel.Password);
+            using var client = new Renci.SshNet.SshClient(connectionModel.Host, connectionModel.Port, connectionModel.UserName, connectionModel.Password);
+            client.HostKeyReceived += HostKeyReceived;
+            client.Connect();
             client.Disconnect();
-            client.Dispose();
         }
 
         public void Connect()
@@ -37,7 +38,7 @@ namespace DockerClient.Core.SSH
 
         private void HostKeyReceived(object sender, Renci.SshNet.Common.HostKeyEventArgs e)
         {
-
+            KnownHosts.Check(sender, e);
         }
 
         private void SshError(object sender, Renci.SshNet.Common.ExceptionEventArgs e)

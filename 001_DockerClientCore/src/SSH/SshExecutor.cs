@@ -21,9 +21,11 @@ namespace DockerClient.Core.SSH
 
         private void CredChanged(object sender, ConnectionModel userData)
         {
-            // Each credential change swaps in a fresh, unconnected client; Execute connects it on
-            // first use.
+            // Each credential change swaps in a fresh, unconnected client, closing the one before;
+            // Execute connects it on first use.
+            sshClient?.Dispose();
             sshClient = new SshClient(userData.Host, userData.Port, userData.UserName, userData.Password);
+            sshClient.HostKeyReceived += KnownHosts.Check;
         }
 
         public string Execute(string command)
@@ -33,7 +35,7 @@ namespace DockerClient.Core.SSH
                 sshClient.Connect();
             }
 
-            SshCommand sshCmd = sshClient.CreateCommand(command);
+            using SshCommand sshCmd = sshClient.CreateCommand(command);
             sshCmd.Execute();
             // Error text that fails IsNull becomes the exception message instead of returning
             // output.
@@ -69,7 +71,8 @@ namespace DockerClient.Core.SSH
         public string Su(string command)
         {
             var modes = new Dictionary<Renci.SshNet.Common.TerminalModes, uint>();
-            var stream = sshClient.CreateShellStream("xterm", 80, 24, 800, 600, 1024, modes);
+            using var stream = sshClient.CreateShellStream("xterm", 80, 24, 800, 600, 1024, modes);
+            streamError = null;
             stream.DataReceived += Stream_DataReceived;
             stream.ErrorOccurred += ErrorOccurred;
             stream.Expect(new Regex(@"[$>]"));
@@ -83,12 +86,20 @@ namespace DockerClient.Core.SSH
             Task.Delay(1000).Wait();
             stream.WriteLine(command);
             Task.Delay(1000).Wait();
-            return stream.Read();
+            var output = stream.Read();
+            // an error of the shell stream, raised on the library's thread, reaches the caller here
+            if (streamError != null)
+            {
+                throw streamError;
+            }
+            return output;
         }
+
+        private Exception streamError;
 
         private void ErrorOccurred(object sender, Renci.SshNet.Common.ExceptionEventArgs e)
         {
-            throw e.Exception;
+            streamError = e.Exception;
         }
 
         private void Stream_DataReceived(object sender, Renci.SshNet.Common.ShellDataEventArgs e)

@@ -17,7 +17,7 @@ namespace DockerClient.Core.Services
 
         private void HostKeyReceived(object sender, Renci.SshNet.Common.HostKeyEventArgs e)
         {
-
+            SSH.KnownHosts.Check(sender, e);
         }
 
         private void SshError(object sender, Renci.SshNet.Common.ExceptionEventArgs e)
