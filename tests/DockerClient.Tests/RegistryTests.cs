@@ -173,6 +173,9 @@ namespace DockerClient.Tests
                 Assert.True(phone.WaitFor(() => phone.Page.BindingContext is RegistryManifestPageViewModel && phone.Screen().Contains("amd64")), phone.Screen());
                 Assert.Contains("demo/hello", phone.Screen());
 
+                // a registry given without its closing slash, and an image not there before, pull all the same
+                Assert.True(new LinuxParser.Dockers.Docker(ssh).Image.Pull("demo/hello:latest", host));
+                ssh.Execute($"docker rmi {host}/demo/hello:latest");
                 phone.Tap("Get");
                 Assert.True(phone.WaitFor(() => ssh.Execute("docker images --format '{{.Repository}}:{{.Tag}}'").Contains(host + "/demo/hello:latest")), phone.Screen());
             }

@@ -149,7 +149,7 @@ namespace LinuxParser.Dockers
 
             if(lines.Length > 1)
             {
-                if (lines.Any(w => w.StartsWith("Status: Image is up to date for")))
+                if (lines.Any(w => w.StartsWith("Status: Image is up to date for") || w.StartsWith("Status: Downloaded newer image for")))
                 {
                     return true;
                 }

@@ -24,7 +24,7 @@ namespace LinuxParser.Dockers.Modules
             
             if (!privateRegistry.IsNull())
             {
-                builder.Append(ShellArgument.Quote(privateRegistry));
+                builder.Append(ShellArgument.Quote(privateRegistry.TrimEnd('/') + "/"));
             }
 
             builder.Append(ShellArgument.Quote(image));
