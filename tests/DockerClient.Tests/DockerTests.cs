@@ -201,6 +201,13 @@ namespace DockerClient.Tests
                 phone.Type("Image", "busybox");
                 phone.Tap("[tap]");
                 Assert.True(phone.WaitForText("[item] busybox  Busybox base image."), phone.Screen());
+                // a search that finds nothing leaves no results of the one before
+                phone.Type("Image", "no-such-image-dt17");
+                phone.Tap("[tap]");
+                Assert.True(phone.WaitFor(() => !phone.Screen().Contains("[item] busybox")), phone.Screen());
+                phone.Type("Image", "busybox");
+                phone.Tap("[tap]");
+                Assert.True(phone.WaitForText("[item] busybox  Busybox base image."), phone.Screen());
 
                 phone.Tap("[item] busybox");
                 Assert.True(phone.WaitForText("[button] get"), phone.Screen());

@@ -106,7 +106,7 @@ namespace DockerClient.Tests
         {
             var name = $"dl-{Guid.NewGuid():N}.txt";
             var (phone, box) = OpenBox($"printf 'downloaded\\n' > {name} && openssl req -x509 -nodes -days 1 -newkey rsa:2048 -keyout k.key -out c.crt -subj /CN=sftp 2>/dev/null && openssl pkcs12 -export -passout pass: -in c.crt -inkey k.key -out cert.pfx && rm k.key c.crt");
-            var local = Path.Combine(FileSystem.CacheDirectory, name);
+            var local = Path.Combine(Xamarin.Forms.DependencyService.Resolve<DockerClient.Core.Export.IFolder>().GetDownloadPath(), name);
             try
             {
                 More(phone, name, "Download");

@@ -10,7 +10,7 @@ namespace DockerClient.Core.Experemental
         public static IEnumerable<T> Remove<T>(this IEnumerable<T> list, Func<T, bool> predicate)
         {
             T item = list.FirstOrDefault(predicate);
-            if (item != null)
+            if (list.Any(predicate))
             {
                 var listt = list.ToList();
                 listt.RemoveAt(list.IndexOf(item));

@@ -93,6 +93,10 @@ namespace DockerClient.Core.ViewModels.Devices
             switch (param)
             {
                 case "save":
+                    if (!Validate())
+                    {
+                        break;
+                    }
                     _tcs.SetResult(Model);
                     await _navigationService.Pop();
                     break;

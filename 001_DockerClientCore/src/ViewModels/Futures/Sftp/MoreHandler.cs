@@ -72,7 +72,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
 
                         if (status == PermissionStatus.Granted)
                         {
-                            var localPath = Path.Combine(Xamarin.Essentials.FileSystem.CacheDirectory, Path.GetFileName(fileModel.Path));
+                            var localPath = Path.Combine(path, Path.GetFileName(fileModel.Path));
                             await _sftpRepository.DownloadFile(fileModel.Path, localPath);
                         }
                         break;

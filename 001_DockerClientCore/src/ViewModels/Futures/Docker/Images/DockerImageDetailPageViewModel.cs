@@ -78,5 +78,12 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Images
             tcs.SetResult(DockerAction.Delete);
           await  _navigationService.Pop();
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            // left without deleting: the overview's wait ends with no action
+            tcs?.TrySetResult(DockerAction.None);
+        }
     }
 }

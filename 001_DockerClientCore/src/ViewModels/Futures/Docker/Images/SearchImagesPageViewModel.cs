@@ -80,6 +80,9 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Images
         private  async Task SearchImagesAsync()
         {
             ShowLoading();
+            // the results of an earlier search go, whatever this one finds
+            Items = new ObservableCollection<SearchItem>();
+            OnPropertyChanged(nameof(Items));
             await Task.Run(() =>
             {
                 try
