@@ -25,7 +25,9 @@ namespace LinuxParser.dig
 			foreach (var item in concele)
 			{
 				string[] list = item.Replace("\t", " ").Split(new string[] { " " }, System.StringSplitOptions.RemoveEmptyEntries);
-				System.Enum.TryParse(list[3], true, out RecordType recordType);
+				// a line that is no record (short, or of an unknown type) is left out
+				if (list.Length < 4 || !System.Enum.TryParse(list[3], true, out RecordType recordType))
+					continue;
 				result.Add(ParseAny(list, recordType));
 			}
 			return result;

@@ -64,6 +64,9 @@ namespace LinuxParser.os.Parsers
                 for (var i = 1; i < queue.Length; i++)
                 {
                     var memory = queue[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                    // a row short of columns is left out, not the rows after it
+                    if (memory.Length < 6)
+                        continue;
                     list.Add(new FileTom()
                     {
                         FileSystem = memory[0],

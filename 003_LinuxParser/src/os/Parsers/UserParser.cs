@@ -89,7 +89,7 @@ namespace LinuxParser.os.Parsers
         public List<string> Shell(string raw)
         {
             var queue = raw.SplitLines().ToList();
-            queue.RemoveAt(0);
+            queue.RemoveAll(line => line.StartsWith("#"));
             return queue;
         }
     }
