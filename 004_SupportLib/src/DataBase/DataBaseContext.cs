@@ -109,9 +109,10 @@ namespace SupportLib.DataBase
                 {
                     result = JsonConvert.DeserializeObject<List<T>>(File.ReadAllText(_fileName));
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    result = new List<T>();
+                    // an unreadable file is not taken for an empty one, which the next save would overwrite
+                    throw new InvalidDataException(_fileName + " cannot be read", e);
                 }
             }
             else

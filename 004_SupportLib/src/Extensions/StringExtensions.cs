@@ -10,6 +10,9 @@ namespace SupportLib.Extensions
     {
         public static string FirstUpper(this string str)
         {
+            if (str.IsNull())
+                return str;
+
             var lowerCase = str.ToLower();
 
             return lowerCase.Substring(0, 1).ToUpper() + (lowerCase.Length > 1 ? lowerCase.Substring(1) : "");
@@ -76,7 +79,7 @@ namespace SupportLib.Extensions
             if (input == null)
                 return 0;
 
-            int.TryParse(input.Reg(NegativeNumbers ? "-[0-9]+" : "[0-9]+"), out var result);
+            int.TryParse(input.Reg(NegativeNumbers ? "-?[0-9]+" : "[0-9]+"), out var result);
             return result;
         }
 
@@ -107,7 +110,7 @@ namespace SupportLib.Extensions
                 return input;
 
             var startUnderscores = Regex.Match(input, @"^_+");
-            return startUnderscores + Regex.Replace(input, @"([a-z0-9])([A-Z])", "$1_$2").ToLower();
+            return startUnderscores + Regex.Replace(input.TrimStart('_'), @"([a-z0-9])([A-Z])", "$1_$2").ToLower();
         }
 
         public static string SearchLine(this string text, string q)
@@ -128,7 +131,7 @@ namespace SupportLib.Extensions
             if (lenght >= input?.Length)
                 return input;
 
-            if (addDots)
+            if (!addDots)
                 return input.Substring(0, lenght);
 
             return input.Substring(0, lenght) + "...";
@@ -138,7 +141,8 @@ namespace SupportLib.Extensions
         public static string GetTag(this string input, string startTag, string endTag, bool withTag = false)
         {
             var startTagIndex = input.IndexOf(startTag);
-            var endTagIndex = input.IndexOf(endTag);
+            // the end tag is looked for after the start tag, not before it
+            var endTagIndex = startTagIndex == -1 ? -1 : input.IndexOf(endTag, startTagIndex + startTag.Length);
 
             if (startTagIndex == -1 || endTagIndex == -1)
                 return "";
@@ -169,9 +173,12 @@ namespace SupportLib.Extensions
         {
             List<string> tags = new List<string>();
 
-            for (int index = input.IndexOf(startTag, 0); index > -1; index = input.IndexOf(startTag, index + startTag.Length))
+            for (int index = input.IndexOf(startTag, 0); index > -1; index = input.IndexOf(startTag, Math.Min(index + startTag.Length, input.Length)))
             {
-                var endTagIndex = input.IndexOf(endTag, index + endTag.Length);
+                var endTagIndex = input.IndexOf(endTag, index + startTag.Length);
+                // a start tag with no end tag after it ends the list
+                if (endTagIndex == -1)
+                    break;
 
                 var length = 0;
 
@@ -202,6 +209,9 @@ namespace SupportLib.Extensions
 
             foreach (var m in mask)
             {
+                // a text shorter than the mask's placeholders ends the result
+                if (m == 'x' && index >= text.Length)
+                    break;
                 if (m == 'x')
                     result.Append(text[index++]);
                 else

@@ -11,9 +11,9 @@ namespace SupportLib.Extensions
             {
                 await task.ConfigureAwait(returnToCallingContext);
             }
-            catch (Exception ex) when (onException != null)
+            catch (Exception ex)
             {
-                onException(ex);
+                onException?.Invoke(ex);
             }
         }
     }

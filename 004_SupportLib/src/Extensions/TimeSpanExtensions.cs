@@ -6,14 +6,15 @@ namespace SupportLib.Extensions
     {
         public static TimeSpan ToUtc(TimeSpan localTimespan)
         {
-            var fixedUtc = new DateTime().Add(localTimespan);
+            // today's date, so that the shift neither runs below the first day nor takes an old offset
+            var fixedUtc = DateTime.Today.Add(localTimespan);
             var returnTime = fixedUtc.ToUniversalTime();
             return returnTime.TimeOfDay;
         }
 
         public static TimeSpan ToLocal(TimeSpan utcTimespan)
         {
-            var fixedUtc = new DateTime().Add(utcTimespan);
+            var fixedUtc = DateTime.UtcNow.Date.Add(utcTimespan);
             var returnTime = fixedUtc.ToLocalTime();
             return returnTime.TimeOfDay;
         }

@@ -79,9 +79,9 @@ namespace SupportLib.Extensions
             {
                 foreach (var item in files)
                 {
-                    var fileReadStream = new StreamContent(File.OpenRead(item.Value));
+                    using var fileReadStream = new StreamContent(File.OpenRead(item.Value));
                     var fileContent = new ByteArrayContent(fileReadStream.ReadAsByteArrayAsync().Result);
-                    fileContent.Headers.ContentType = MediaTypeHeaderValue.Parse("multipart/form-data");
+                    fileContent.Headers.ContentType = MediaTypeHeaderValue.Parse("application/octet-stream");
                     multiForm.Add(fileContent, item.Key, Path.GetFileName(item.Value));
                 }
             }

@@ -48,7 +48,7 @@ namespace SupportLib.FileSystem
 
                 if (Environment.OSVersion.Platform == PlatformID.Unix)
                 {
-                    path = Path.Combine("var", "log");
+                    path = Path.Combine("/var", "log");
                 }
                 else
                 {
@@ -127,7 +127,7 @@ namespace SupportLib.FileSystem
             // Перебираем каталоги
             foreach (DirectoryInfo subdir in dir_info.GetDirectories())
             {
-                CopyDir(subdir.FullName, Path.Combine(end_dir, subdir.Name));
+                CopyDir(subdir.FullName, Path.Combine(end_dir, subdir.Name), notCopy);
             }
             // Теперь копируем все файлы каталога
             foreach (string file in Directory.GetFiles(begin_dir))

@@ -35,12 +35,12 @@ namespace SupportLib.Helpers
                 {
                     MailAddress from = new MailAddress(_emailSettings.Sender, _emailSettings.SenderName);
                     MailAddress toAddress = new MailAddress(To);
-                    MailMessage msg = new MailMessage(from, toAddress);
+                    using MailMessage msg = new MailMessage(from, toAddress);
                     msg.Subject = Title;
                     msg.Priority = MailPriority.High;
                     msg.Body = Msg;
                     msg.IsBodyHtml = true;
-                    SmtpClient smtpclient = new SmtpClient(_emailSettings.MailServer, _emailSettings.MailPort)
+                    using SmtpClient smtpclient = new SmtpClient(_emailSettings.MailServer, _emailSettings.MailPort)
                     {
                         Credentials = new NetworkCredential(_emailSettings.Sender, _emailSettings.Password),
                         EnableSsl = true
@@ -67,12 +67,12 @@ namespace SupportLib.Helpers
             {
                 MailAddress from = new MailAddress(_emailSettings.Sender, _emailSettings.SenderName);
                 MailAddress toAddress = new MailAddress(To);
-                MailMessage msg = new MailMessage(from, toAddress);
+                using MailMessage msg = new MailMessage(from, toAddress);
                 msg.Subject = Title;
                 msg.Priority = MailPriority.High;
                 msg.Body = Msg;
                 msg.IsBodyHtml = true;
-                SmtpClient smtpclient = new SmtpClient(_emailSettings.MailServer, _emailSettings.MailPort)
+                using SmtpClient smtpclient = new SmtpClient(_emailSettings.MailServer, _emailSettings.MailPort)
                 {
                     Credentials = new NetworkCredential(_emailSettings.Sender, _emailSettings.Password),
                     EnableSsl = true
@@ -100,7 +100,7 @@ namespace SupportLib.Helpers
                 {
                     MailAddress from = new MailAddress(_emailSettings.Sender, _emailSettings.SenderName);
                     MailAddress toAddress = new MailAddress(To);
-                    MailMessage msg = new MailMessage(from, toAddress);
+                    using MailMessage msg = new MailMessage(from, toAddress);
                     msg.Subject = Title;
                     msg.Priority = MailPriority.High;
                     msg.Body = Msg;
@@ -113,7 +113,7 @@ namespace SupportLib.Helpers
                     disposition.ModificationDate = File.GetLastWriteTime(file);
                     disposition.ReadDate = File.GetLastAccessTime(file);
                     msg.Attachments.Add(attachment);
-                    SmtpClient smtpclient = new SmtpClient(_emailSettings.MailServer, _emailSettings.MailPort)
+                    using SmtpClient smtpclient = new SmtpClient(_emailSettings.MailServer, _emailSettings.MailPort)
                     {
                         Credentials = new NetworkCredential(_emailSettings.Sender, _emailSettings.Password),
                         EnableSsl = true

@@ -48,7 +48,7 @@ namespace SupportLib.Helpers
 
         public static HttpContent GetForm(Dictionary<string, string> formData = null)
         {
-            return new FormUrlEncodedContent(formData);
+            return new FormUrlEncodedContent(formData ?? new Dictionary<string, string>());
         }
     }
 }
