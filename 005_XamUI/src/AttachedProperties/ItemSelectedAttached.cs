@@ -37,6 +37,8 @@ namespace Xam.UI.AttachedProperties
                 }
                 else
                 {
+                    // one handler, however often the command is replaced
+                    x.SelectionChanged -= SelectionChanged;
                     x.SelectionChanged += SelectionChanged;
                 }
             }

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Xam.UI.Models;
 using Xamarin.Forms;
@@ -13,7 +14,8 @@ namespace Xam.UI.AttachedProperties
         public static readonly BindableProperty CommandProperty = BindableProperty.CreateAttached("Command",
             typeof(ICommand), typeof(Switch), default, propertyChanged: OnToggledChanged);
 
-        private static bool isInit = false;
+        // the switches whose first toggle (the bound value arriving) has been skipped, each on its own
+        private static readonly ConditionalWeakTable<object, object> isInit = new ConditionalWeakTable<object, object>();
         /// <summary>
         /// A null command detaches the Toggled handler and a non-null one attaches it.
         /// </summary>
@@ -46,9 +48,9 @@ namespace Xam.UI.AttachedProperties
 
         private static void OnToggled(object sender, ToggledEventArgs e)
         {
-            if (!isInit)
+            if (!isInit.TryGetValue(sender, out _))
             {
-                isInit = true;
+                isInit.Add(sender, null);
                 return;
             }
 

@@ -19,6 +19,9 @@ namespace Xam.UI.Plugins.Reclam
         /// </summary>
         public async Task OnAppearing()
         {
+            // requests cancelled when the view disappeared are not to cancel the new ones
+            if (cts.IsCancellationRequested)
+                cts = new System.Threading.CancellationTokenSource();
             ReclamModule = new ReclamModule();
             ReclamModel = await ReclamModule.GetReclam(cts);
             if (ReclamModel != null)

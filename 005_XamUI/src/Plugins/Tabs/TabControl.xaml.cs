@@ -290,7 +290,17 @@ namespace Xam.UI.Plugins.Tabs
             }
         }
 
-        public string FontFamily;
+        public string FontFamily
+        {
+            get
+            {
+                return Get<string>();
+            }
+            set
+            {
+                Set(value);
+            }
+        }
 
         private double _font_size;
         public double FontSize
@@ -342,7 +352,17 @@ namespace Xam.UI.Plugins.Tabs
                 }
             }
         }
-        public Thickness Padding { get; set; }
+        public Thickness Padding
+        {
+            get
+            {
+                return Get<Thickness>();
+            }
+            set
+            {
+                Set(value);
+            }
+        }
     }
 
 

@@ -26,16 +26,14 @@ namespace Xam.UI.Services.Navigation
             return this.Push(page.ToString(), parameters);
         }
 
-        public Task Push(string url, params object[] parameters)
+        public async Task Push(string url, params object[] parameters)
         {
-            Shell.Current.GoToAsync(url);
+            await Shell.Current.GoToAsync(url);
 
             var obj = Shell.Current.Navigation.NavigationStack.LastOrDefault();
 
             if (obj != null)
                 ((IBasePageViewModel)obj.BindingContext).OnPagePushing(parameters);
-
-            return Task.CompletedTask;
         }
         public async Task PushModal(Enum page, params object[] parameters)
         {
