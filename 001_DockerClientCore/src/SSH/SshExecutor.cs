@@ -57,7 +57,7 @@ namespace DockerClient.Core.SSH
             var execution = sshCmd.BeginExecute();
             using (var stdin = sshCmd.CreateInputStream())
             {
-                var bytes = Encoding.UTF8.GetBytes(input);
+                var bytes = Encoding.UTF8.GetBytes(input ?? "");
                 stdin.Write(bytes, 0, bytes.Length);
             }
             sshCmd.EndExecute(execution);
