@@ -1,7 +1,7 @@
 using System.Windows.Input;
 using Xamarin.Forms;
 
-namespace Xam.UI.Controlls
+namespace Xam.UI.Controls
 {
     /// <summary>
     /// A button that gives way to an activity indicator while IsActivity is set.
