@@ -43,7 +43,7 @@ using Xam.UI;
 using Xam.UI.Core.Interfaces;
 using Xam.UI.Extensions;
 using Xam.UI.Services.Implementation;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using Xam.UI.Services.Navigation;
 using Xamarin.Essentials;
 using Xamarin.Essentials.Implementation;

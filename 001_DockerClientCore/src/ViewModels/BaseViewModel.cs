@@ -6,7 +6,7 @@ using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
 using Xam.UI.Core;
 using Xam.UI.Core.Interfaces;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using static Xam.UI.IoCProvider;
 
 namespace DockerClient.Core.ViewModels

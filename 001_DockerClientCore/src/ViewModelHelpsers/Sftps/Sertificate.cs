@@ -3,7 +3,7 @@ using System.IO;
 using FileViewer.Core.Models;
 using LinuxParser;
 using LinuxParser.openSsl;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 
 namespace DockerClient.Core.ViewModelHelpsers.Sftps
 {

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using DockerClient.Core.Models;
 using Newtonsoft.Json;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using Xamarin.Essentials;
 using Xamarin.Essentials.Interfaces;
 

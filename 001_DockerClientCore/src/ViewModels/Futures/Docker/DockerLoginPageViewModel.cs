@@ -5,7 +5,7 @@ using SupportLib.Interfaces;
 using SupportLib.Models;
 using SupportLib.Validate;
 using System;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using System.Threading.Tasks;
 using DockerClient.Core.Experemental;
 

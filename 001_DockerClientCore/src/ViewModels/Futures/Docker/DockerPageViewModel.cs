@@ -8,7 +8,7 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DockerClient.Core.Experemental;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using Xamarin.CommunityToolkit.ObjectModel;
 
 using DockerClient.Core.Enums;

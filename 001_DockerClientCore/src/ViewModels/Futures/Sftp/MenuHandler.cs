@@ -10,7 +10,7 @@ using FileViewer.Core.Interfaces;
 using FileViewer.Core.Models;
 using SupportLib.Extensions;
 using SupportLib.Models;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using Xamarin.Essentials;
 
 namespace DockerClient.Core.ViewModels.Futures.Sftp

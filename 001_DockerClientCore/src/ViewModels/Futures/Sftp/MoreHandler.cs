@@ -10,7 +10,7 @@ using System.IO;
 using System.Threading.Tasks;
 using DockerClient.Core.Repository;
 using DockerClient.Core.ViewModelHelpsers.Sftps;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using Xam.UI;
@@ -22,14 +22,14 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
 {
     public class MoreHandler : BaseViewModel
     {
-        private readonly Xam.UI.Services.Inrefaces.IDialogService dialogService;
+        private readonly Xam.UI.Services.Interfaces.IDialogService dialogService;
         private readonly Sertificate sertificate;
         private readonly MenuHandler _menuHandler;
         private readonly FileViewer.Core.Interfaces.IFsRepository _fsRepository;
         private readonly ISftpRepository _sftpRepository;
         private readonly ICommandExecutor _executor;
 
-        public MoreHandler(Xam.UI.Services.Inrefaces.IDialogService dialogService, Sertificate sertificate, MenuHandler menuHandler, IFsRepository fsRepository, ISftpRepository sftpRepository, ICommandExecutor executor)
+        public MoreHandler(Xam.UI.Services.Interfaces.IDialogService dialogService, Sertificate sertificate, MenuHandler menuHandler, IFsRepository fsRepository, ISftpRepository sftpRepository, ICommandExecutor executor)
         {
             this.dialogService = dialogService;
             this.sertificate = sertificate;

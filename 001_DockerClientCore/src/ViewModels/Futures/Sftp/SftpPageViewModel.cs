@@ -15,7 +15,7 @@ using DockerClient.Core.ViewModelHelpsers.Sftps;
 using DockerClient.Core.Repository;
 using DockerClient.Core.Enums;
 using System.Collections.ObjectModel;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 
 namespace DockerClient.Core.ViewModels.Futures.Sftp
 {

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using DockerClient.Core.Enums;
 using LinuxParser;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using Xamarin.CommunityToolkit.ObjectModel;
 using SupportLib.Extensions;
 using SupportLib.Enums;

@@ -11,7 +11,7 @@ using LinuxParser.Dockers.Modules;
 using SupportLib.Enums;
 using SupportLib.Extensions;
 using Xam.UI.Core.Helpers;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 
 namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
 {

@@ -5,7 +5,7 @@ using DockerClient.Core.Repository;
 using LinuxParser.Dockers.Modules;
 using SupportLib.Models;
 using SupportLib.Validate;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 
 namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
 {

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using LinuxParser.Dockers.Modules;
 using SupportLib.Enums;
 using Xam.UI.Core.Helpers;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 
 namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
 {

@@ -4,7 +4,7 @@ using LinuxParser.Dockers.Models;
 using System.Threading.Tasks;
 using DockerClient.Core.Experemental;
 using DockerClient.Core.Enums;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 
 namespace DockerClient.Core.ViewModels.Futures.Docker.Volumes
 {

@@ -4,7 +4,7 @@ using SupportLib.Models;
 using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
 
-namespace Xam.UI.Services.Inrefaces
+namespace Xam.UI.Services.Interfaces
 {
     public interface IDialogService
     {
