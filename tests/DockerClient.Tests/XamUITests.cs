@@ -16,13 +16,13 @@ namespace DockerClient.Tests
         public void EachSwitchSkipsOnlyItsOwnFirstToggle()
         {
             var runs = new List<object>();
-            var command = new Command<SwithData>(data => runs.Add(data.Data));
+            var command = new Command<SwitchData>(data => runs.Add(data.Data));
             var first = new Switch();
             var second = new Switch();
             foreach (var control in new[] { first, second })
             {
-                SwithAttached.SetCommand(control, command);
-                SwithAttached.SetCommandParameter(control, control);
+                SwitchAttached.SetCommand(control, command);
+                SwitchAttached.SetCommandParameter(control, control);
             }
 
             // the bound values arriving, then a tap on each

@@ -3,7 +3,7 @@ namespace Xam.UI.Models
     /// <summary>
     /// What a switch's command gets: the new state and the switch's CommandParameter.
     /// </summary>
-    public class SwithData
+    public class SwitchData
     {
         public bool Value { get; set; }
 

@@ -5,10 +5,10 @@ using Xamarin.Forms;
 
 namespace Xam.UI.AttachedProperties
 {
-    public class SwithAttached
+    public class SwitchAttached
     {
         /// <summary>
-        /// The parameter is not given to the command directly. It travels in SwithData.Data.
+        /// The parameter is not given to the command directly. It travels in SwitchData.Data.
         /// </summary>
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create("CommandParameter", typeof(object), typeof(Switch));
         public static readonly BindableProperty CommandProperty = BindableProperty.CreateAttached("Command",
@@ -65,11 +65,11 @@ namespace Xam.UI.AttachedProperties
             {
                 // The command receives the new toggle state together with the control's
                 // CommandParameter.
-                var swithData = new SwithData();
-                swithData.Value = e.Value;
-                swithData.Data = GetCommandParameter(control);
+                var switchData = new SwitchData();
+                switchData.Value = e.Value;
+                switchData.Data = GetCommandParameter(control);
 
-                command?.Execute(swithData);
+                command?.Execute(switchData);
             }
         }
 
