@@ -219,7 +219,7 @@ namespace Xam.UI.Plugins.Tabs
         {
             get
             {
-                return (object)GetValue(CommandParameterProperty);
+                return GetValue(CommandParameterProperty);
             }
             set
             {

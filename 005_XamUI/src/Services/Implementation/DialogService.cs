@@ -67,8 +67,7 @@ namespace Xam.UI.Services.Implementation
         public async Task SelectList(string title, string cancel, string destructor, Action<SupportLib.Models.Item> action, params SupportLib.Models.Item[] alerts)
         {
             var result = await ShowAlertAsync(title, cancel, destructor, alerts.Select(s => s.Title).ToArray());
-            string res = result;
-            var element = alerts.FirstOrDefault(w => w.Title == res);
+            var element = alerts.FirstOrDefault(w => w.Title == result);
             if (element != null)
                 action?.Invoke(element);
 
