@@ -26,20 +26,20 @@ namespace Xam.UI.AttachedProperties
         /// </summary>
         public static void OnItemSelectedChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var x = bindable as CollectionView;
+            var collectionView = bindable as CollectionView;
 
-            if (x != null)
+            if (collectionView != null)
             {
 
                 if (newValue == null)
                 {
-                    x.SelectionChanged -= SelectionChanged;
+                    collectionView.SelectionChanged -= SelectionChanged;
                 }
                 else
                 {
                     // one handler, however often the command is replaced
-                    x.SelectionChanged -= SelectionChanged;
-                    x.SelectionChanged += SelectionChanged;
+                    collectionView.SelectionChanged -= SelectionChanged;
+                    collectionView.SelectionChanged += SelectionChanged;
                 }
             }
         }
@@ -55,14 +55,14 @@ namespace Xam.UI.AttachedProperties
                 // stops that second event from running the command.
                 if (control.SelectedItem != null)
                 {
-                    var eny = GetSelectionChangedCommand(control);
+                    var command = GetSelectionChangedCommand(control);
 
                     // Only the first item of the current selection is passed to the command.
                     var item = e.CurrentSelection.FirstOrDefault();
 
-                    if (eny != null && eny.CanExecute(item))
+                    if (command != null && command.CanExecute(item))
                     {
-                        eny.Execute(item);
+                        command.Execute(item);
                     }
 
                     // Waits half a second after the command runs, then clears the selection so the

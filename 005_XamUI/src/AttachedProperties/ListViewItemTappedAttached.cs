@@ -25,17 +25,17 @@ namespace Xam.UI.AttachedProperties
         /// </summary>
         public static void OnItemTappedChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var x = bindable as ListView;
+            var listView = bindable as ListView;
 
-            if (x != null)
+            if (listView != null)
             {
                 if (newValue == null)
                 {
-                    x.ItemTapped -= OnItemTapped;
+                    listView.ItemTapped -= OnItemTapped;
                 }
                 else
                 {
-                    x.ItemTapped += OnItemTapped;
+                    listView.ItemTapped += OnItemTapped;
                 }
             }
         }
