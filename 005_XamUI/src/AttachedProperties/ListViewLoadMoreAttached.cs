@@ -8,7 +8,7 @@ namespace Xam.UI.AttachedProperties
     public class ListViewLoadMoreAttached : IDisposable
     {
         public static readonly BindableProperty LoadMoreCommandProperty = BindableProperty.CreateAttached(
-            "LoadMoreCommand", typeof(ICommand), typeof(ListView), default, propertyChanged: OnItemTappedChanged);
+            "LoadMoreCommand", typeof(ICommand), typeof(ListView), default, propertyChanged: OnLoadMoreCommandChanged);
 
         public static readonly BindableProperty RemainingItemsThresholdProperty =
             BindableProperty.Create("RemainingItemsThreshold", typeof(int), typeof(ListView), 1);
@@ -38,7 +38,7 @@ namespace Xam.UI.AttachedProperties
         /// <summary>
         /// A null command detaches the ItemAppearing handler and a non-null one attaches it.
         /// </summary>
-        public static void OnItemTappedChanged(BindableObject bindable, object oldValue, object newValue)
+        public static void OnLoadMoreCommandChanged(BindableObject bindable, object oldValue, object newValue)
         {
             if (bindable is ListView listView)
             {
