@@ -30,21 +30,21 @@ namespace Xam.UI.Services.Navigation
         {
             await Shell.Current.GoToAsync(url);
 
-            var obj = Shell.Current.Navigation.NavigationStack.LastOrDefault();
+            var pushed = Shell.Current.Navigation.NavigationStack.LastOrDefault();
 
-            if (obj != null)
-                ((IBasePageViewModel)obj.BindingContext).OnPagePushing(parameters);
+            if (pushed != null)
+                ((IBasePageViewModel)pushed.BindingContext).OnPagePushing(parameters);
         }
         public async Task PushModal(Enum page, params object[] parameters)
         {
-            var t = GetElementFromRouting<Rg.Plugins.Popup.Pages.PopupPage>(page.ToString());
+            var popup = GetElementFromRouting<Rg.Plugins.Popup.Pages.PopupPage>(page.ToString());
             
-            await PopupNavigation.Instance.PushAsync(t, true);
+            await PopupNavigation.Instance.PushAsync(popup, true);
 
-            var obj = PopupNavigation.Instance.PopupStack.LastOrDefault();
+            var pushed = PopupNavigation.Instance.PopupStack.LastOrDefault();
 
-            if (obj != null)
-                ((IBasePageViewModel)obj.BindingContext).OnPagePushing(parameters);
+            if (pushed != null)
+                ((IBasePageViewModel)pushed.BindingContext).OnPagePushing(parameters);
 
         }
 
