@@ -42,14 +42,14 @@ namespace Xam.UI.Plugins.Reclam
                 { "BannerType" , BannerType().ToString()},
                 { "platform" , DeviceInfo.Platform.ToString()},
             };
-            var temp = await PostRequest("reclam/index", pair, cancellationTokenSource);
+            var response = await PostRequest("reclam/index", pair, cancellationTokenSource);
             // Only a 200 response is parsed; any other code or an unparsable body gives null, so
             // callers must handle having no banner.
-            if (temp.Code == 200)
+            if (response.Code == 200)
             {
                 try
                 {
-                    return JsonConvert.DeserializeObject<ReclamModel>(temp.Result);
+                    return JsonConvert.DeserializeObject<ReclamModel>(response.Result);
                 }
                 catch (Exception)
                 {
