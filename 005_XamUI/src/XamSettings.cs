@@ -39,13 +39,13 @@ namespace Xam.UI
         {
             get
             {
-                var text = Xamarin.Essentials.Preferences.Get(ReclamIDKey, "");
-                if(text == "")
+                var id = Xamarin.Essentials.Preferences.Get(ReclamIDKey, "");
+                if(id == "")
                 {
-                    text = Guid.NewGuid().ToString();
-                    Preferences.Set(ReclamIDKey, text);
+                    id = Guid.NewGuid().ToString();
+                    Preferences.Set(ReclamIDKey, id);
                 }
-                return text;
+                return id;
             }
             
         }
