@@ -31,11 +31,11 @@ namespace Xam.UI.Services.Implementation
             string accept = "OK",
             string cancel = "Cancel",
             string placeholder = null,
-            int maxLentgh = -1,
+            int maxLength = -1,
             Keyboard keyboard = null,
             string initialValue = "")
             => MainThread.InvokeOnMainThreadAsync(() =>
-                Application.Current.MainPage.DisplayPromptAsync(title, message, accept, cancel, placeholder, maxLentgh, keyboard, initialValue)
+                Application.Current.MainPage.DisplayPromptAsync(title, message, accept, cancel, placeholder, maxLength, keyboard, initialValue)
                 );
 
         public Task Toast(string message, int durationMilliseconds = 3_000)

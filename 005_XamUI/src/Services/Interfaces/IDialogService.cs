@@ -20,7 +20,7 @@ namespace Xam.UI.Services.Interfaces
             string accept = "OK",
             string cancel = "Cancel",
             string placeholder = null,
-            int maxLentgh = -1,
+            int maxLength = -1,
             Keyboard keyboard = null,
             string initialValue = "");
 
