@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
-using Xam.UI.Services.Inrefaces;
+using Xam.UI.Services.Interfaces;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Essentials;
@@ -31,11 +31,11 @@ namespace Xam.UI.Services.Implementation
             string accept = "OK",
             string cancel = "Cancel",
             string placeholder = null,
-            int maxLentgh = -1,
+            int maxLength = -1,
             Keyboard keyboard = null,
             string initialValue = "")
             => MainThread.InvokeOnMainThreadAsync(() =>
-                Application.Current.MainPage.DisplayPromptAsync(title, message, accept, cancel, placeholder, maxLentgh, keyboard, initialValue)
+                Application.Current.MainPage.DisplayPromptAsync(title, message, accept, cancel, placeholder, maxLength, keyboard, initialValue)
                 );
 
         public Task Toast(string message, int durationMilliseconds = 3_000)
@@ -67,8 +67,7 @@ namespace Xam.UI.Services.Implementation
         public async Task SelectList(string title, string cancel, string destructor, Action<SupportLib.Models.Item> action, params SupportLib.Models.Item[] alerts)
         {
             var result = await ShowAlertAsync(title, cancel, destructor, alerts.Select(s => s.Title).ToArray());
-            string res = result;
-            var element = alerts.FirstOrDefault(w => w.Title == res);
+            var element = alerts.FirstOrDefault(w => w.Title == result);
             if (element != null)
                 action?.Invoke(element);
 

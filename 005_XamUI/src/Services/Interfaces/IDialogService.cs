@@ -4,7 +4,7 @@ using SupportLib.Models;
 using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
 
-namespace Xam.UI.Services.Inrefaces
+namespace Xam.UI.Services.Interfaces
 {
     public interface IDialogService
     {
@@ -20,7 +20,7 @@ namespace Xam.UI.Services.Inrefaces
             string accept = "OK",
             string cancel = "Cancel",
             string placeholder = null,
-            int maxLentgh = -1,
+            int maxLength = -1,
             Keyboard keyboard = null,
             string initialValue = "");
 
