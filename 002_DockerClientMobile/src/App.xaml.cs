@@ -102,7 +102,7 @@ namespace DockerClient.Mobile
             services.AddTransient<IRepository<RegistryCred>, LiteDBRepository<RegistryCred>>();
 
             services.AddTransient<IInAppBillingService, InAppBillingService>();
-            services.AddTransient<ILogger, AppCEnterLogger>();
+            services.AddTransient<ILogger, AppCenterLogger>();
 
             services.AddSingleton<AppState>();
             services.AddSingleton<DockerRegistry>();

@@ -5,7 +5,7 @@ using System;
 
 namespace DockerClient.Core.Export
 {
-    public class AppCEnterLogger : ILogger
+    public class AppCenterLogger : ILogger
     {
         public void Error(Exception exception)
         {
