@@ -1,4 +1,4 @@
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using System;

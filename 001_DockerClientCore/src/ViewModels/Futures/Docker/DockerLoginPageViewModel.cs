@@ -7,7 +7,7 @@ using SupportLib.Validate;
 using System;
 using Xam.UI.Services.Inrefaces;
 using System.Threading.Tasks;
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 
 namespace DockerClient.Core.ViewModels.Futures.Docker
 {

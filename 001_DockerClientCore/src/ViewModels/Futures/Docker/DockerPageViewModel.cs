@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 using Xam.UI.Services.Inrefaces;
 using Xamarin.CommunityToolkit.ObjectModel;
 

@@ -1,6 +1,6 @@
 using FileViewer.Core.Interfaces;
 using FileViewer.Core.Models;
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 using LinuxParser;
 using SupportLib.Models;
 using SupportLib.Extensions;

@@ -2,7 +2,7 @@ using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Models;
 using System.Threading.Tasks;
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 using DockerClient.Core.Enums;
 using Xam.UI.Services.Inrefaces;
 

@@ -6,7 +6,7 @@ using LinuxParser.Dockers.Models;
 using SupportLib.Extensions;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 using DockerClient.Core.Enums;
 
 namespace DockerClient.Core.ViewModels.Futures.Docker.Volumes

@@ -3,18 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms.Internals;
 
-namespace DockerClient.Core.Experemental
+namespace DockerClient.Core.Experimental
 {
-    public static class Ienumerable
+    public static class EnumerableExtensions
     {
         public static IEnumerable<T> Remove<T>(this IEnumerable<T> list, Func<T, bool> predicate)
         {
             T item = list.FirstOrDefault(predicate);
             if (list.Any(predicate))
             {
-                var listt = list.ToList();
-                listt.RemoveAt(list.IndexOf(item));
-                return listt;
+                var result = list.ToList();
+                result.RemoveAt(list.IndexOf(item));
+                return result;
             }
             return list;
         }
