@@ -1,5 +1,5 @@
 using DockerClient.Core.Enums;
-using DockerClient.Core.Extentions;
+using DockerClient.Core.Extensions;
 using DockerClient.Core.Models;
 using LinuxParser;
 using SupportLib.Validate;

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DockerClient.Core.Enums;
-using DockerClient.Core.Extentions;
+using DockerClient.Core.Extensions;
 using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Models;

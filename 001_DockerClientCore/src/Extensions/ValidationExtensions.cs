@@ -1,9 +1,9 @@
-namespace DockerClient.Core.Extentions
+namespace DockerClient.Core.Extensions
 {
     /// <summary>
     /// Checks of plain field values: each gives the message and counts the failure, or gives null.
     /// </summary>
-    public static class ValidationExtentions
+    public static class ValidationExtensions
     {
         public static string NullOrEmpty(this string value, ref int count, string message)
         {
