@@ -6,7 +6,7 @@ using DockerClient.Core.Export;
 using DockerClient.Core.Models;
 using DockerClient.Core.Repository;
 using DockerClient.Core.SSH;
-using DockerClient.Core.ViewModelHelpsers.Sftps;
+using DockerClient.Core.ViewModelHelpers.Sftps;
 using DockerClient.Core.ViewModels;
 using DockerClient.Core.ViewModels.Devices;
 using DockerClient.Core.ViewModels.Futures;
@@ -90,7 +90,7 @@ namespace DockerClient.Mobile
             services.AddSingleton<SshClientService>();
             services.AddSingleton<ICommandExecutor, SshExecutor>();
             services.AddTransient<LinuxParser.openSsl.OpenSSL>();
-            services.AddTransient<Sertificate>();
+            services.AddTransient<Certificate>();
             services.AddTransient<IFsRepository, FsRepository>();
             services.AddTransient<ISftpRepository, NewSftpRepository>();
             services.AddTransient<MoreHandler>();

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using DockerClient.Core.Repository;
-using DockerClient.Core.ViewModelHelpsers.Sftps;
+using DockerClient.Core.ViewModelHelpers.Sftps;
 using Xam.UI.Services.Inrefaces;
 using Xamarin.Forms;
 using Xamarin.Essentials;
@@ -23,16 +23,16 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
     public class MoreHandler : BaseViewModel
     {
         private readonly Xam.UI.Services.Inrefaces.IDialogService dialogService;
-        private readonly Sertificate sertificate;
+        private readonly Certificate certificate;
         private readonly MenuHandler _menuHandler;
         private readonly FileViewer.Core.Interfaces.IFsRepository _fsRepository;
         private readonly ISftpRepository _sftpRepository;
         private readonly ICommandExecutor _executor;
 
-        public MoreHandler(Xam.UI.Services.Inrefaces.IDialogService dialogService, Sertificate sertificate, MenuHandler menuHandler, IFsRepository fsRepository, ISftpRepository sftpRepository, ICommandExecutor executor)
+        public MoreHandler(Xam.UI.Services.Inrefaces.IDialogService dialogService, Certificate certificate, MenuHandler menuHandler, IFsRepository fsRepository, ISftpRepository sftpRepository, ICommandExecutor executor)
         {
             this.dialogService = dialogService;
-            this.sertificate = sertificate;
+            this.certificate = certificate;
             _menuHandler = menuHandler;
             _fsRepository = fsRepository;
             _sftpRepository = sftpRepository;
@@ -77,7 +77,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
                         }
                         break;
                     case 1:
-                        sertificate.Dialog(dialogService, fileModel);
+                        certificate.Dialog(dialogService, fileModel);
                         break;
                     case 2:
                         await _menuHandler.TaskEditFileAsync(fileModel);

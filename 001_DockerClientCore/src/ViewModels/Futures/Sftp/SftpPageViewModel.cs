@@ -11,7 +11,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using xIO = System.IO;
-using DockerClient.Core.ViewModelHelpsers.Sftps;
+using DockerClient.Core.ViewModelHelpers.Sftps;
 using DockerClient.Core.Repository;
 using DockerClient.Core.Enums;
 using System.Collections.ObjectModel;

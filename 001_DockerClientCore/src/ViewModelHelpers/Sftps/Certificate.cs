@@ -5,14 +5,14 @@ using LinuxParser;
 using LinuxParser.openSsl;
 using Xam.UI.Services.Inrefaces;
 
-namespace DockerClient.Core.ViewModelHelpsers.Sftps
+namespace DockerClient.Core.ViewModelHelpers.Sftps
 {
-    public class Sertificate
+    public class Certificate
     {
         private readonly OpenSSL openSSL;
         private readonly ICommandExecutor commandExecutor;
 
-        public Sertificate(OpenSSL openSSL, ICommandExecutor commandExecutor)
+        public Certificate(OpenSSL openSSL, ICommandExecutor commandExecutor)
         {
             this.openSSL = openSSL;
             this.commandExecutor = commandExecutor;
