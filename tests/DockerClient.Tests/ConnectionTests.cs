@@ -116,10 +116,10 @@ namespace DockerClient.Tests
             TestPhone.Home();
             var service = TestPhone.Resolve<SshClientService>();
             var model = new ConnectionModel { Host = TestPhone.SshHost, Port = TestPhone.SshPort, UserName = TestPhone.SshUser, Password = "wrong password" };
-            Assert.ThrowsAny<Exception>(() => service.TestConncrt(model));
+            Assert.ThrowsAny<Exception>(() => service.TestConnect(model));
 
             model.Password = TestPhone.SshPassword;
-            service.TestConncrt(model);
+            service.TestConnect(model);
             service.SetData(model);
             Assert.Equal("ok\n", service.ExecuteCommand("echo ok").Result);
         }

@@ -14,7 +14,7 @@ namespace DockerClient.Core.SSH
             this.connectionModel = connectionModel;
         }
 
-        public void TestConncrt(ConnectionModel connectionModel)
+        public void TestConnect(ConnectionModel connectionModel)
         {
             using var client = new Renci.SshNet.SshClient(connectionModel.Host, connectionModel.Port, connectionModel.UserName, connectionModel.Password);
             client.HostKeyReceived += HostKeyReceived;
