@@ -20,7 +20,7 @@ namespace DockerClient.Core.ViewModels
             _navigationService = Resolve<INavigationService>();
         }
 
-        public void ShowSucces(string successText)
+        public void ShowSuccess(string successText)
         {
             ShowMessage(successText, Color.Green);
         }

@@ -136,7 +136,7 @@ namespace DockerClient.Core.ViewModels.Devices
             await StartTaskWithLoading(() =>
             {
                 _commandExecutor.Execute("echo test");
-                ShowSucces(Assets.Res.connection_to_host_success.Replace("%host%", Model.Host));
+                ShowSuccess(Assets.Res.connection_to_host_success.Replace("%host%", Model.Host));
             });
         }
     }

@@ -49,7 +49,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker
                 _docker.Login.Logout();
             }, () => 
             {
-                ShowSucces("You success logout");
+                ShowSuccess("You success logout");
             });
         }
 

@@ -85,7 +85,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
                          var path = Path.Combine(_path, result.FileName);
                          await _sftpRepository.UploadFiles(openStream, path);
 
-                         ShowSucces("File uploaded!");
+                         ShowSuccess("File uploaded!");
                      }
                  }
              }

@@ -112,7 +112,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
                 {
                     _docker.Login.Login(RegistryCred.Username, RegistryCred.Password, RegistryCred.Host);
                 });
-                ShowSucces("Login success!");
+                ShowSuccess("Login success!");
             }
         }
     }
