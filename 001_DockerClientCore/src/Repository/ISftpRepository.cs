@@ -6,7 +6,7 @@ namespace DockerClient.Core.Repository
 {
     public interface ISftpRepository
     {
-        Task DownloadFile(string path, string p);
+        Task DownloadFile(string remotePath, string localPath);
         Task UploadFiles(FileStream fileStream, string file);
     }
 }

@@ -42,13 +42,13 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
             _fsRepository = fsRepository;
             _fsRepository.CurrentCatalog += CurrentCatalog;
             _menuHandler = menuHandler;
-            _menuHandler.OnAddPath += AnPathAdd;
+            _menuHandler.OnAddPath += PathAdded;
 
             _moreHandler = moreHandler;
             More = new AsyncCommand<FileModel>(_moreHandler.MoreAsync);
         }
 
-        private void AnPathAdd(object sender, string e)
+        private void PathAdded(object sender, string e)
         {
             Items.Add(new FileModel
             {
@@ -130,7 +130,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
         {
             base.Dispose(disposing);
             _fsRepository.CurrentCatalog -= CurrentCatalog;
-            _menuHandler.OnAddPath -= AnPathAdd;
+            _menuHandler.OnAddPath -= PathAdded;
         }
     }
 }
