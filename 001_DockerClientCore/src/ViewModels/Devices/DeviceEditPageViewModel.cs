@@ -15,7 +15,7 @@ namespace DockerClient.Core.ViewModels.Devices
         private string nameError;
         private string hostError;
         private string portError;
-        private string userName;
+        private string userNameError;
 
         public ConnectionModel Model { get; set; }
 
@@ -71,10 +71,10 @@ namespace DockerClient.Core.ViewModels.Devices
 
         public string UserNameError {
             get {
-                return userName;
+                return userNameError;
             }
             set {
-                SetProperty(ref userName, value);
+                SetProperty(ref userNameError, value);
             }
         }
 
