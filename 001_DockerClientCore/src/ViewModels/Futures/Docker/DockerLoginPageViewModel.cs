@@ -37,12 +37,12 @@ namespace DockerClient.Core.ViewModels.Futures.Docker
                     await LoginAsync();
                     break;
                 case "logout":
-                    await Logoutsync();
+                    await LogoutAsync();
                     break; 
             }
         }
 
-        private Task Logoutsync()
+        private Task LogoutAsync()
         {
             return StartTask(() =>
             {

@@ -32,9 +32,9 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Images
             }
         }
 
-        public DockerImageDetailPageViewModel(ICommandExecutor _executor)
+        public DockerImageDetailPageViewModel(ICommandExecutor executor)
         {
-            _docker = new LinuxParser.Dockers.Docker(_executor);
+            _docker = new LinuxParser.Dockers.Docker(executor);
             IsEnable = true;
         }
 

@@ -9,7 +9,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Networks
     public class NetworkDetailPageViewModel : BaseViewModel
     {
         private readonly LinuxParser.Dockers.Docker _docker;
-        private string Network;
+        private string networkId;
         public System.Collections.ObjectModel.ObservableCollection<LinuxParser.Dockers.Models.Network> Items { get; set; }
         public NetworkDetail Detail { get; set; }
         public NetworkDetailPageViewModel(ICommandExecutor executor)
@@ -19,12 +19,12 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Networks
 
         public override void OnPagePushing(params object[] parameters)
         {
-            Network = parameters[0] as string;
+            networkId = parameters[0] as string;
         }
 
         public override Task LoadDataAsync()
         {
-            Detail = _docker.Network.NetworkDetail(Network);
+            Detail = _docker.Network.NetworkDetail(networkId);
             OnPropertyChanged(nameof(Detail));
             MainState = State.Success;
             return Task.CompletedTask;

@@ -65,11 +65,11 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
                 SetProperty(ref tag, value);
             }
         }
-        private async Task SelectImageAsync(string remoreImage)
+        private async Task SelectImageAsync(string remoteImage)
         {
             DetailState = State.Loading;
             IsDetail = true;
-            var data = await _dockerRegistry.Tags(remoreImage, cts.Token);
+            var data = await _dockerRegistry.Tags(remoteImage, cts.Token);
             if (data.IsValid)
             {
                 Tag = data.Result;
