@@ -112,7 +112,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Images
             ShowLoading();
             try
             {
-                var task = await new TaskFactory().StartNew(function);
+                await new TaskFactory().StartNew(function);
                 if (lastAction != null)
                 {
                     lastAction.Invoke();
