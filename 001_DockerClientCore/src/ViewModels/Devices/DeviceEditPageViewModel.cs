@@ -1,5 +1,5 @@
 using DockerClient.Core.Enums;
-using DockerClient.Core.Extentions;
+using DockerClient.Core.Extensions;
 using DockerClient.Core.Models;
 using LinuxParser;
 using SupportLib.Validate;
@@ -15,7 +15,7 @@ namespace DockerClient.Core.ViewModels.Devices
         private string nameError;
         private string hostError;
         private string portError;
-        private string userName;
+        private string userNameError;
 
         public ConnectionModel Model { get; set; }
 
@@ -71,10 +71,10 @@ namespace DockerClient.Core.ViewModels.Devices
 
         public string UserNameError {
             get {
-                return userName;
+                return userNameError;
             }
             set {
-                SetProperty(ref userName, value);
+                SetProperty(ref userNameError, value);
             }
         }
 
@@ -136,7 +136,7 @@ namespace DockerClient.Core.ViewModels.Devices
             await StartTaskWithLoading(() =>
             {
                 _commandExecutor.Execute("echo test");
-                ShowSucces(Assets.Res.connection_to_host_success.Replace("%host%", Model.Host));
+                ShowSuccess(Assets.Res.connection_to_host_success.Replace("%host%", Model.Host));
             });
         }
     }

@@ -7,7 +7,7 @@ using SupportLib.Validate;
 using System;
 using Xam.UI.Services.Interfaces;
 using System.Threading.Tasks;
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 
 namespace DockerClient.Core.ViewModels.Futures.Docker
 {
@@ -37,19 +37,19 @@ namespace DockerClient.Core.ViewModels.Futures.Docker
                     await LoginAsync();
                     break;
                 case "logout":
-                    await Logoutsync();
+                    await LogoutAsync();
                     break; 
             }
         }
 
-        private Task Logoutsync()
+        private Task LogoutAsync()
         {
             return StartTask(() =>
             {
                 _docker.Login.Logout();
             }, () => 
             {
-                ShowSucces("You success logout");
+                ShowSuccess("You success logout");
             });
         }
 

@@ -1,6 +1,6 @@
 using FileViewer.Core.Interfaces;
 using FileViewer.Core.Models;
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using SupportLib.Enums;
@@ -11,7 +11,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using xIO = System.IO;
-using DockerClient.Core.ViewModelHelpsers.Sftps;
+using DockerClient.Core.ViewModelHelpers.Sftps;
 using DockerClient.Core.Repository;
 using DockerClient.Core.Enums;
 using System.Collections.ObjectModel;
@@ -42,13 +42,13 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
             _fsRepository = fsRepository;
             _fsRepository.CurrentCatalog += CurrentCatalog;
             _menuHandler = menuHandler;
-            _menuHandler.OnAddPath += AnPathAdd;
+            _menuHandler.OnAddPath += PathAdded;
 
             _moreHandler = moreHandler;
             More = new AsyncCommand<FileModel>(_moreHandler.MoreAsync);
         }
 
-        private void AnPathAdd(object sender, string e)
+        private void PathAdded(object sender, string e)
         {
             Items.Add(new FileModel
             {
@@ -130,7 +130,7 @@ namespace DockerClient.Core.ViewModels.Futures.Sftp
         {
             base.Dispose(disposing);
             _fsRepository.CurrentCatalog -= CurrentCatalog;
-            _menuHandler.OnAddPath -= AnPathAdd;
+            _menuHandler.OnAddPath -= PathAdded;
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DockerClient.Core.Enums;
-using DockerClient.Core.Extentions;
+using DockerClient.Core.Extensions;
 using LinuxParser;
 using LinuxParser.Dockers;
 using LinuxParser.Dockers.Models;
@@ -65,11 +65,11 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
                 SetProperty(ref tag, value);
             }
         }
-        private async Task SelectImageAsync(string remoreImage)
+        private async Task SelectImageAsync(string remoteImage)
         {
             DetailState = State.Loading;
             IsDetail = true;
-            var data = await _dockerRegistry.Tags(remoreImage, cts.Token);
+            var data = await _dockerRegistry.Tags(remoteImage, cts.Token);
             if (data.IsValid)
             {
                 Tag = data.Result;
@@ -112,7 +112,7 @@ namespace DockerClient.Core.ViewModels.Futures.Docker.Registry
                 {
                     _docker.Login.Login(RegistryCred.Username, RegistryCred.Password, RegistryCred.Host);
                 });
-                ShowSucces("Login success!");
+                ShowSuccess("Login success!");
             }
         }
     }

@@ -1,11 +1,11 @@
-using DockerClient.Core.Experemental;
+using DockerClient.Core.Experimental;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using System;
 
 namespace DockerClient.Core.Export
 {
-    public class AppCEnterLogger : ILogger
+    public class AppCenterLogger : ILogger
     {
         public void Error(Exception exception)
         {
