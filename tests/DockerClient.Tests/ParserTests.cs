@@ -49,7 +49,7 @@ namespace DockerClient.Tests
         [Fact]
         public void ErrorsRaised()
         {
-            Assert.Throws<AccessDenidedException>(() => _parser.Images("Got permission denied while trying to connect to the Docker daemon socket"));
+            Assert.Throws<AccessDeniedException>(() => _parser.Images("Got permission denied while trying to connect to the Docker daemon socket"));
             Assert.Throws<RemoveRunningContainerException>(() => _parser.DeleteContaner("Error response from daemon: You cannot remove a running container a1b2. Stop the container before attempting removal or force remove"));
             Assert.Throws<UnauthorizedAccessException>(() => _parser.Login("Error response from daemon: Get \"http://127.0.0.1:5000/v2/\": unauthorized: incorrect username or password"));
             _parser.Login("Login Succeeded");
@@ -133,7 +133,7 @@ namespace DockerClient.Tests
             Assert.Equal(2048, file.Size);
             Assert.Equal("2 KB", file.GetSize);
             Assert.Equal(new DateTime(2026, 12, 16, 9, 8, 7), file.LastEdit);
-            Assert.Throws<AccessDenidedException>(() => new FindParser().List("find: '/root': Permission denied"));
+            Assert.Throws<AccessDeniedException>(() => new FindParser().List("find: '/root': Permission denied"));
         }
     }
 }

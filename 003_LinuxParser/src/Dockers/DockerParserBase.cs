@@ -8,7 +8,7 @@ namespace LinuxParser.Dockers
         protected void Wrap(string text)
         {
             if (text.Contains("permission denied"))
-                throw new AccessDenidedException();
+                throw new AccessDeniedException();
 
             if (text.Contains("command not found"))
                 throw new NotSupportedException();

@@ -36,7 +36,7 @@ namespace LinuxParser.os.Parsers
         private void Wrap(string res)
         {
             if(res.ToLower().Contains("permission denied"))
-                throw new AccessDenidedException();
+                throw new AccessDeniedException();
         }
 
         private bool IsFolder(string f)

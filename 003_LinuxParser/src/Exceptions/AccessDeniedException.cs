@@ -2,7 +2,7 @@ using System;
 
 namespace LinuxParser.Exceptions
 {
-    public class AccessDenidedException : Exception
+    public class AccessDeniedException : Exception
     {
     }
 }
