@@ -50,7 +50,7 @@ namespace DockerClient.Tests
         public void ErrorsRaised()
         {
             Assert.Throws<AccessDeniedException>(() => _parser.Images("Got permission denied while trying to connect to the Docker daemon socket"));
-            Assert.Throws<RemoveRunningContainerException>(() => _parser.DeleteContaner("Error response from daemon: You cannot remove a running container a1b2. Stop the container before attempting removal or force remove"));
+            Assert.Throws<RemoveRunningContainerException>(() => _parser.DeleteContainer("Error response from daemon: You cannot remove a running container a1b2. Stop the container before attempting removal or force remove"));
             Assert.Throws<UnauthorizedAccessException>(() => _parser.Login("Error response from daemon: Get \"http://127.0.0.1:5000/v2/\": unauthorized: incorrect username or password"));
             _parser.Login("Login Succeeded");
         }

@@ -168,7 +168,7 @@ namespace LinuxParser.Dockers
             }
         }
 
-        public void DeleteContaner(string res)
+        public void DeleteContainer(string res)
         {
             Console.WriteLine(res);
 

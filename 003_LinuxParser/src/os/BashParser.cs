@@ -4,7 +4,7 @@ namespace LinuxParser.os
 {
     public class BashParser
     {
-        public string BashPasrser(string res)
+        public string Parse(string res)
         {
             if (res.Contains("not in the sudoers file"))
             {

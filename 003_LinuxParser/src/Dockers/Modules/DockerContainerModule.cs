@@ -17,7 +17,7 @@ namespace LinuxParser.Dockers.Modules
         public void DeleteContainer(string containerId)
         {
             var res = _executor.Execute($"docker rm {ShellArgument.Quote(containerId)}");
-            _parser.DeleteContaner(res);
+            _parser.DeleteContainer(res);
         }
 
         public void ContainerStart(string container)

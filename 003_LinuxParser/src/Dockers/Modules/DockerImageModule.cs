@@ -50,9 +50,9 @@ namespace LinuxParser.Dockers.Modules
             return _parser.DetailImage(res);
         }
 
-        public void ImageRun(string imageName, bool deleteAffterStop = false)
+        public void ImageRun(string imageName, bool deleteAfterStop = false)
         {
-            var format = deleteAffterStop ? $"docker run -d --rm {ShellArgument.Quote(imageName)}" : $"docker run -d {ShellArgument.Quote(imageName)}";
+            var format = deleteAfterStop ? $"docker run -d --rm {ShellArgument.Quote(imageName)}" : $"docker run -d {ShellArgument.Quote(imageName)}";
             _executor.Execute(format);
         }
 
