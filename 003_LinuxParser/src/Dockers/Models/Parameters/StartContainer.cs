@@ -6,10 +6,10 @@ namespace LinuxParser.Dockers.Models.Parameters
     public class StartContainer
     {
         public int HostPort { get; set; }
-        public int СontainerPort { get; set; }
+        public int ContainerPort { get; set; }
         public string Image { get; set; }
         public string Network { get; set; }
-        public string Enviremont { get; set; }
+        public string Environment { get; set; }
         public bool DeleteAfterStop { get; set; }
         public bool StartAsDaemon { get; set; }
 
@@ -27,11 +27,11 @@ namespace LinuxParser.Dockers.Models.Parameters
             if (DeleteAfterStop)
                 builder.Append($" --rm");
             
-            if (!Enviremont.IsNullOrEmpty())
-                builder.Append($" -e {ShellArgument.Quote(Enviremont)}");
+            if (!Environment.IsNullOrEmpty())
+                builder.Append($" -e {ShellArgument.Quote(Environment)}");
 
-            if (СontainerPort != 0 && HostPort != 0)
-                builder.Append($" -p {HostPort}:{СontainerPort}");
+            if (ContainerPort != 0 && HostPort != 0)
+                builder.Append($" -p {HostPort}:{ContainerPort}");
 
             if (!Network.IsNullOrEmpty())
                 builder.Append($" --network={ShellArgument.Quote(Network)}");
