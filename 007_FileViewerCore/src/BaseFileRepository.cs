@@ -32,7 +32,7 @@ namespace FileViewer.Core
             return path;
         }
 
-        protected void Ivoke(string path)
+        protected void Invoke(string path)
         {
             CurrentCatalog?.Invoke(this, path);
         }

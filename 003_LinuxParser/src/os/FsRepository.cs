@@ -58,7 +58,7 @@ namespace LinuxParser.os
                 path = "~";
             
             path = ChangePath(path);
-            Ivoke(path);
+            Invoke(path);
 
             return _find.List(path);
         }
