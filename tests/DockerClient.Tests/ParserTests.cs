@@ -109,8 +109,8 @@ namespace DockerClient.Tests
             Assert.Equal("Debian GNU/Linux 12 (bookworm)", info.Distributiv);
             Assert.Equal(2000000L * 1024, info.Memory.Total);
             Assert.Equal(500000L * 1024, info.Memory.Used);
-            Assert.Equal(2, info.Toms.Count());
-            Assert.Equal(1000000L * 1024, new InformationParser().DiskInfo(info.Toms).Size);
+            Assert.Equal(2, info.Volumes.Count());
+            Assert.Equal(1000000L * 1024, new InformationParser().DiskInfo(info.Volumes).Size);
             Assert.Equal(new DateTime(2026, 12, 18, 8, 0, 0), info.Started);
         }
 

@@ -31,10 +31,10 @@ namespace LinuxParser.os
                 return _parser.RunMemory(res);  
         }
 
-        public IEnumerable<FileTom> FileToms()
+        public IEnumerable<FileSystemVolume> FileSystemVolumes()
         {
             var res = _executor.Execute("df -h -k");
-            return _parser.FileToms(res);
+            return _parser.FileSystemVolumes(res);
         }
 
         public DateTime Started()
@@ -53,8 +53,8 @@ namespace LinuxParser.os
 
         public DiskInfo DiskInfo()
         {
-            var toms = FileToms();
-            return _parser.DiskInfo(toms);
+            var volumes = FileSystemVolumes();
+            return _parser.DiskInfo(volumes);
         }
 
         public TotalInfo TotalInfo()
@@ -71,7 +71,7 @@ namespace LinuxParser.os
 
             var res = _executor.Execute(command);
             var info = _parser.Total(res);
-            info.DiskInfo = _parser.DiskInfo(info.Toms);
+            info.DiskInfo = _parser.DiskInfo(info.Volumes);
             info.Uptime = _parser.UpTime(info.Started);
             return info;
         }

@@ -7,7 +7,7 @@ namespace LinuxParser.os.Models
     {
         public string Distributiv { get; set; }
         public Memory Memory { get; set; }
-        public IEnumerable<FileTom> Toms { get; set; }
+        public IEnumerable<FileSystemVolume> Volumes { get; set; }
         public DiskInfo DiskInfo { get; set; }
         public DateTime Started { get; set; }
         public string Uptime { get; set; }

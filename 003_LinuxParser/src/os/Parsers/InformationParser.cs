@@ -54,9 +54,9 @@ namespace LinuxParser.os.Parsers
             }
         }
 
-        public IEnumerable<FileTom> FileToms(string text)
+        public IEnumerable<FileSystemVolume> FileSystemVolumes(string text)
         {
-            var list = new List<FileTom>();
+            var list = new List<FileSystemVolume>();
             try
             {
                 var kb = 1024;
@@ -67,7 +67,7 @@ namespace LinuxParser.os.Parsers
                     // a row short of columns is left out, not the rows after it
                     if (memory.Length < 6)
                         continue;
-                    list.Add(new FileTom()
+                    list.Add(new FileSystemVolume()
                     {
                         FileSystem = memory[0],
                         Size = memory[1].ToLong() * kb,
@@ -87,7 +87,7 @@ namespace LinuxParser.os.Parsers
             }
         }
 
-        public DiskInfo DiskInfo(IEnumerable<FileTom> list)
+        public DiskInfo DiskInfo(IEnumerable<FileSystemVolume> list)
         {
             var diskInfo = new DiskInfo();
             foreach (var row in list)
@@ -113,7 +113,7 @@ namespace LinuxParser.os.Parsers
             {
                 Distributiv = Distributive(queue[0]),
                 Memory = RunMemory(queue[1]),
-                Toms = FileToms(queue[2]),
+                Volumes = FileSystemVolumes(queue[2]),
                 Started = Started(queue[3])
             };
         }

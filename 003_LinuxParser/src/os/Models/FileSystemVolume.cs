@@ -2,7 +2,7 @@ using SupportLib.Extensions;
 
 namespace LinuxParser.os.Models
 {
-    public class FileTom
+    public class FileSystemVolume
     {
         public string FileSystem { get; set; }
         public long Size { get; set; }
