@@ -53,15 +53,15 @@ namespace DockerClient.Tests
             Assert.Matches(@"^\d+ days \d+:\d+:\d+$", vm.DeviceInfo.Uptime);
             Assert.Contains(vm.DeviceInfo.Uptime, screen);
             Assert.True(memory.Used > 0 && memory.Used < memory.Total, $"{memory.Used} of {memory.Total}");
-            Assert.True(disk.Used > 0 && disk.Avalible > 0, $"{disk.Used} {disk.Avalible}");
+            Assert.True(disk.Used > 0 && disk.Available > 0, $"{disk.Used} {disk.Available}");
             var charts = Phone.Phone.FindAll<MemoryChart>(phone.Page).ToList();
             Assert.Equal(new[] { memory.Used, disk.Used }, charts.Select(c => c.UsedMemory));
-            Assert.Equal(new[] { memory.Total - memory.Used, disk.Avalible }, charts.Select(c => c.FreeMemory));
+            Assert.Equal(new[] { memory.Total - memory.Used, disk.Available }, charts.Select(c => c.FreeMemory));
             Assert.Contains($"{100 * memory.Used / memory.Total}%", screen);
             Assert.Contains($"All memory: {memory.Total.FileSize()} Mb", screen);
             Assert.Contains($"Used memory: {memory.Used.FileSize()} Mb", screen);
             Assert.Contains($"Free memory: {memory.FreeActual.FileSize()} Mb", screen);
-            Assert.Contains($"All memory: {(disk.Used + disk.Avalible).FileSize()} Mb", screen);
+            Assert.Contains($"All memory: {(disk.Used + disk.Available).FileSize()} Mb", screen);
             // the store answers unpaid: the banner shows
             Assert.Contains("[ad banner]", screen);
 

@@ -6,8 +6,8 @@ namespace LinuxParser.os.Models
     {
         public long Size { get; set; }
         public long Used { get; set; }
-        public long Avalible { get; set; }
-        public string AvalibleHuman => Avalible.FileSize();
+        public long Available { get; set; }
+        public string AvailableHuman => Available.FileSize();
         public string UsedHuman => Used.FileSize();
         public string SizeHuman => Size.FileSize();
     }

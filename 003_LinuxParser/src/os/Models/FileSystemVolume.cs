@@ -8,9 +8,9 @@ namespace LinuxParser.os.Models
         public long Size { get; set; }
         public string SizeMb => Size.FileSize();
         public string UsedMb => Used.FileSize();
-        public string AvalibleMb => Avalible.FileSize();
+        public string AvailableMb => Available.FileSize();
         public long Used { get; set; }
-        public long Avalible { get; set; }
+        public long Available { get; set; }
         public string UsedPercent { get; set; }
         public string MountedOn { get; set; }
     }

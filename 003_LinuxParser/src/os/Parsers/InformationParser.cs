@@ -72,7 +72,7 @@ namespace LinuxParser.os.Parsers
                         FileSystem = memory[0],
                         Size = memory[1].ToLong() * kb,
                         Used = memory[2].ToLong() * kb,
-                        Avalible = memory[3].ToLong() * kb,
+                        Available = memory[3].ToLong() * kb,
                         UsedPercent = memory[4],
                         MountedOn = memory[5]
 
@@ -94,7 +94,7 @@ namespace LinuxParser.os.Parsers
             {
                 if (row.FileSystem != "overlay")
                 {
-                    diskInfo.Avalible += row.Avalible;
+                    diskInfo.Available += row.Available;
                     diskInfo.Size += row.Size;
                     diskInfo.Used += row.Used;
                 }
