@@ -106,7 +106,7 @@ namespace DockerClient.Tests
 
             var info = new InformationParser().Total(text);
 
-            Assert.Equal("Debian GNU/Linux 12 (bookworm)", info.Distributiv);
+            Assert.Equal("Debian GNU/Linux 12 (bookworm)", info.Distributive);
             Assert.Equal(2000000L * 1024, info.Memory.Total);
             Assert.Equal(500000L * 1024, info.Memory.Used);
             Assert.Equal(2, info.Volumes.Count());

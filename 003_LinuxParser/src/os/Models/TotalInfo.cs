@@ -5,7 +5,7 @@ namespace LinuxParser.os.Models
 {
     public class TotalInfo
     {
-        public string Distributiv { get; set; }
+        public string Distributive { get; set; }
         public Memory Memory { get; set; }
         public IEnumerable<FileSystemVolume> Volumes { get; set; }
         public DiskInfo DiskInfo { get; set; }

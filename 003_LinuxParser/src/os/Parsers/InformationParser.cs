@@ -111,7 +111,7 @@ namespace LinuxParser.os.Parsers
             
            return new TotalInfo()
             {
-                Distributiv = Distributive(queue[0]),
+                Distributive = Distributive(queue[0]),
                 Memory = RunMemory(queue[1]),
                 Volumes = FileSystemVolumes(queue[2]),
                 Started = Started(queue[3])
