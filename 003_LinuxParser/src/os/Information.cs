@@ -28,7 +28,7 @@ namespace LinuxParser.os
         public Memory RamMemory()
         {
                 var res = _executor.Execute("free");
-                return _parser.RunMemory(res);  
+                return _parser.RamMemory(res);  
         }
 
         public IEnumerable<FileSystemVolume> FileSystemVolumes()

@@ -35,7 +35,7 @@ namespace LinuxParser.os.Parsers
             return $"{diff.Days} days {diff.Hours}:{diff.Minutes}:{diff.Seconds}";
         }
 
-        public Memory RunMemory(string text)
+        public Memory RamMemory(string text)
         {
             try
             {
@@ -112,7 +112,7 @@ namespace LinuxParser.os.Parsers
            return new TotalInfo()
             {
                 Distributive = Distributive(queue[0]),
-                Memory = RunMemory(queue[1]),
+                Memory = RamMemory(queue[1]),
                 Volumes = FileSystemVolumes(queue[2]),
                 Started = Started(queue[3])
             };
