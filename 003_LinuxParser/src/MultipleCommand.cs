@@ -8,17 +8,17 @@ namespace LinuxParser
     {
         public string CombineCommands(params string[] commands)
         {
-            StringBuilder INT = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
 
             for (int i = 0; i < commands.Length; i++)
             {
                 if (i == 0 || i == commands.Length)
-                    INT.Append(" " + commands[i]);
+                    builder.Append(" " + commands[i]);
                 else
-                    INT.Append(" " + MultipleCommandDelimiter + " " + commands[i]);
+                    builder.Append(" " + MultipleCommandDelimiter + " " + commands[i]);
             }
 
-            return  INT.ToString().Trim();
+            return  builder.ToString().Trim();
         }
 
         public IEnumerable<string> ResultToLines(string result)

@@ -21,8 +21,8 @@ namespace LinuxParser.dig
 		public List<ScanResult> ParseResult(string text)
 		{
 			var result = new List<ScanResult>();
-			string[] concele = text.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.RemoveEmptyEntries);
-			foreach (var item in concele)
+			string[] lines = text.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.RemoveEmptyEntries);
+			foreach (var item in lines)
 			{
 				string[] list = item.Replace("\t", " ").Split(new string[] { " " }, System.StringSplitOptions.RemoveEmptyEntries);
 				// a line that is no record (short, or of an unknown type) is left out

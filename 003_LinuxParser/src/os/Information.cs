@@ -59,9 +59,9 @@ namespace LinuxParser.os
 
         public TotalInfo TotalInfo()
         {
-            var multipleComand = new MultipleCommand();
+            var multipleCommand = new MultipleCommand();
             
-            var command = multipleComand.CombineCommands(new string[]{
+            var command = multipleCommand.CombineCommands(new string[]{
                 "lsb_release -d",
                     "free",
                     "df -h -k",

@@ -15,17 +15,17 @@ namespace LinuxParser.os.Parsers
             var list = new List<FileModel>();
             res.SplitLines().ForEach(line =>
             {
-                var t = line.SplitTabs();
+                var fields = line.SplitTabs();
                 var file =  new FileModel()
                 {
-                    Permission = t[0],
-                    User = t[1],
-                    Group = t[2],
-                    Size = t[3].ToLong(),
-                    LastAccess = t[4].ToDateTime(),
-                    LastEdit =   t[5].ToDateTime(),
-                    IsFolder = IsFolder(t[6]),
-                    Path =  t[7].Replace("./","")
+                    Permission = fields[0],
+                    User = fields[1],
+                    Group = fields[2],
+                    Size = fields[3].ToLong(),
+                    LastAccess = fields[4].ToDateTime(),
+                    LastEdit =   fields[5].ToDateTime(),
+                    IsFolder = IsFolder(fields[6]),
+                    Path =  fields[7].Replace("./","")
                 };
                 list.Add(file);
             });
@@ -39,9 +39,9 @@ namespace LinuxParser.os.Parsers
                 throw new AccessDeniedException();
         }
 
-        private bool IsFolder(string f)
+        private bool IsFolder(string type)
         {
-            if (f == "d")
+            if (type == "d")
                 return true;
             return false;
         }

@@ -60,21 +60,21 @@ namespace LinuxParser.os.Parsers
             try
             {
                 var kb = 1024;
-                var queue = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                for (var i = 1; i < queue.Length; i++)
+                var lines = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                for (var i = 1; i < lines.Length; i++)
                 {
-                    var memory = queue[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                    var columns = lines[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                     // a row short of columns is left out, not the rows after it
-                    if (memory.Length < 6)
+                    if (columns.Length < 6)
                         continue;
                     list.Add(new FileSystemVolume()
                     {
-                        FileSystem = memory[0],
-                        Size = memory[1].ToLong() * kb,
-                        Used = memory[2].ToLong() * kb,
-                        Available = memory[3].ToLong() * kb,
-                        UsedPercent = memory[4],
-                        MountedOn = memory[5]
+                        FileSystem = columns[0],
+                        Size = columns[1].ToLong() * kb,
+                        Used = columns[2].ToLong() * kb,
+                        Available = columns[3].ToLong() * kb,
+                        UsedPercent = columns[4],
+                        MountedOn = columns[5]
 
                     });
                 }
