@@ -30,40 +30,40 @@ namespace LinuxParser.os
 
         public void ChangeMainGroup(string user , string group)
         {
-            var result = _executer.Execute($"sudo usermod -g " + group.ToShellArgument() + " " + user.ToShellArgument());
+            _executer.Execute($"sudo usermod -g " + group.ToShellArgument() + " " + user.ToShellArgument());
         }
 
         public void ChangeUserName(string oldUserName, string newUserName)
         {
-            var result = _executer.Execute($"sudo usermod -l "+ newUserName.ToShellArgument() + " " + oldUserName.ToShellArgument());
+            _executer.Execute($"sudo usermod -l "+ newUserName.ToShellArgument() + " " + oldUserName.ToShellArgument());
         }
 
         public void ChangeUID(string userName, int UID)
         {
-            var result = _executer.Execute($"sudo usermod -u {UID} {userName.ToShellArgument()}");
+            _executer.Execute($"sudo usermod -u {UID} {userName.ToShellArgument()}");
         }
 
         public void ChangeUserFullName(string userName, string fullName)
         {
-            var result = _executer.Execute($"sudo usermod -c " + fullName.ToShellArgument() + " " + userName.ToShellArgument());
+            _executer.Execute($"sudo usermod -c " + fullName.ToShellArgument() + " " + userName.ToShellArgument());
         }
 
 
         public void AddUserToGroup(string userName, string group)
         {
-            var result = _executer.Execute($"sudo usermod -a -G " + group.ToShellArgument() + " " + userName.ToShellArgument());
+            _executer.Execute($"sudo usermod -a -G " + group.ToShellArgument() + " " + userName.ToShellArgument());
         }
 
         public void RemoveUserFromGroup(string userName, string group)
         {
-            var result = _executer.Execute($"sudo gpasswd -d " + userName.ToShellArgument() +" "+ group.ToShellArgument());
+            _executer.Execute($"sudo gpasswd -d " + userName.ToShellArgument() +" "+ group.ToShellArgument());
         }
 
 
         public void ChangeHomeDirectory(string userName, string homeDirectory)
         {
             
-            var result = _executer.Execute("sudo usermod --home "+homeDirectory.ToShellArgument()+ " "+ userName.ToShellArgument());
+            _executer.Execute("sudo usermod --home "+homeDirectory.ToShellArgument()+ " "+ userName.ToShellArgument());
         }
 
         public List<string> Shell()
@@ -75,44 +75,44 @@ namespace LinuxParser.os
 
         public void SetUserShell(string userName, string shell)
         {
-            var result = _executer.Execute("sudo usermod --shell " + shell.ToShellArgument() + " " + userName.ToShellArgument());
+            _executer.Execute("sudo usermod --shell " + shell.ToShellArgument() + " " + userName.ToShellArgument());
         }
 
         public void DeleteGroup(string group)
         {
-            var  result = _executer.Execute("sudo groupdel " + group.ToShellArgument());
+            _executer.Execute("sudo groupdel " + group.ToShellArgument());
 
         }
 
 
         public void DeleteUser(string userName)
         {
-            var result = _executer.Execute("sudo deluser " + userName.ToShellArgument());
+            _executer.Execute("sudo deluser " + userName.ToShellArgument());
         }
 
         public void AddUser(string userName)
         {
-            var result = _executer.Execute("sudo useradd "+ userName.ToShellArgument());
+            _executer.Execute("sudo useradd "+ userName.ToShellArgument());
         }
 
         public void CreateGroup(string groupName)
         {
-            var result = _executer.Execute("sudo groupadd "+ groupName.ToShellArgument());
+            _executer.Execute("sudo groupadd "+ groupName.ToShellArgument());
         }
 
         public void ChangePassword(string userName, string password)
         {
-            var result = _executer.Execute("sudo passwd " + userName.ToShellArgument(), password + "\n" + password + "\n");
+            _executer.Execute("sudo passwd " + userName.ToShellArgument(), password + "\n" + password + "\n");
         }
 
         public void ChangeGroupId(string groupName, int id)
         {
-            var result = _executer.Execute($"sudo groupmod -g {id} {groupName.ToShellArgument()}");
+            _executer.Execute($"sudo groupmod -g {id} {groupName.ToShellArgument()}");
         }
 
         public void ChangeGroupName(string oldGroupName, string newGroupName)
         {
-            var result = _executer.Execute("sudo groupmod --new-name "+ newGroupName.ToShellArgument() + " "+ oldGroupName.ToShellArgument());
+            _executer.Execute("sudo groupmod --new-name "+ newGroupName.ToShellArgument() + " "+ oldGroupName.ToShellArgument());
         }
     }
 }

@@ -31,9 +31,7 @@ namespace LinuxParser.Dockers.Modules
 
         public string Create(string driver, string name)
         {
-            var res = _executor.Execute($"docker network create -d {ShellArgument.Quote(driver)} {ShellArgument.Quote(name)}");
-
-            return res;
+            return _executor.Execute($"docker network create -d {ShellArgument.Quote(driver)} {ShellArgument.Quote(name)}");
         }
 
         public void Delete(string network)

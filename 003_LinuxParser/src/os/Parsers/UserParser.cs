@@ -34,7 +34,7 @@ namespace LinuxParser.os.Parsers
             try
             {
                 var sections = item.Split(':');
-                var user = new User()
+                return new User()
                 {
                     UserName = sections[0],
                     UserId =  sections[2].ToInt(false),
@@ -44,8 +44,6 @@ namespace LinuxParser.os.Parsers
                     LoginShell = sections[6]
 
                 };
-
-                return user;
             }
             catch (Exception e)
             {
