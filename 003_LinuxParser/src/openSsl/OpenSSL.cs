@@ -27,9 +27,9 @@ namespace LinuxParser.openSsl
             var sub = $"-subj \"/C=GB/ST=London/L=London/O=Global Security/OU=IT Department/CN=example.com\"";
             var command = $"sudo openssl req -x509 -nodes -days 365 -newkey rsa:2048 -keyout " + (keyName + ".key").ToShellArgument() + " -out " + (keyName + ".crt").ToShellArgument() + " "+sub;
             System.Console.WriteLine(command);
-            var comm = _executor.Execute(command);
-            System.Console.WriteLine(comm);
-            return comm;
+            var output = _executor.Execute(command);
+            System.Console.WriteLine(output);
+            return output;
         }
 
         public string ConvertToPFX(string crtFile, string keyFile, string pfxFile, string password)
