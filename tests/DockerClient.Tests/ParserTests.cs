@@ -49,8 +49,8 @@ namespace DockerClient.Tests
         [Fact]
         public void ErrorsRaised()
         {
-            Assert.Throws<AccessDenidedException>(() => _parser.Images("Got permission denied while trying to connect to the Docker daemon socket"));
-            Assert.Throws<RemoveRunningContainerException>(() => _parser.DeleteContaner("Error response from daemon: You cannot remove a running container a1b2. Stop the container before attempting removal or force remove"));
+            Assert.Throws<AccessDeniedException>(() => _parser.Images("Got permission denied while trying to connect to the Docker daemon socket"));
+            Assert.Throws<RemoveRunningContainerException>(() => _parser.DeleteContainer("Error response from daemon: You cannot remove a running container a1b2. Stop the container before attempting removal or force remove"));
             Assert.Throws<UnauthorizedAccessException>(() => _parser.Login("Error response from daemon: Get \"http://127.0.0.1:5000/v2/\": unauthorized: incorrect username or password"));
             _parser.Login("Login Succeeded");
         }
@@ -106,11 +106,11 @@ namespace DockerClient.Tests
 
             var info = new InformationParser().Total(text);
 
-            Assert.Equal("Debian GNU/Linux 12 (bookworm)", info.Distributiv);
+            Assert.Equal("Debian GNU/Linux 12 (bookworm)", info.Distributive);
             Assert.Equal(2000000L * 1024, info.Memory.Total);
             Assert.Equal(500000L * 1024, info.Memory.Used);
-            Assert.Equal(2, info.Toms.Count());
-            Assert.Equal(1000000L * 1024, new InformationParser().DiskInfo(info.Toms).Size);
+            Assert.Equal(2, info.Volumes.Count());
+            Assert.Equal(1000000L * 1024, new InformationParser().DiskInfo(info.Volumes).Size);
             Assert.Equal(new DateTime(2026, 12, 18, 8, 0, 0), info.Started);
         }
 
@@ -133,7 +133,7 @@ namespace DockerClient.Tests
             Assert.Equal(2048, file.Size);
             Assert.Equal("2 KB", file.GetSize);
             Assert.Equal(new DateTime(2026, 12, 16, 9, 8, 7), file.LastEdit);
-            Assert.Throws<AccessDenidedException>(() => new FindParser().List("find: '/root': Permission denied"));
+            Assert.Throws<AccessDeniedException>(() => new FindParser().List("find: '/root': Permission denied"));
         }
     }
 }

@@ -28,13 +28,13 @@ namespace LinuxParser.os
         public Memory RamMemory()
         {
                 var res = _executor.Execute("free");
-                return _parser.RunMemory(res);  
+                return _parser.RamMemory(res);  
         }
 
-        public IEnumerable<FileTom> FileToms()
+        public IEnumerable<FileSystemVolume> FileSystemVolumes()
         {
             var res = _executor.Execute("df -h -k");
-            return _parser.FileToms(res);
+            return _parser.FileSystemVolumes(res);
         }
 
         public DateTime Started()
@@ -53,15 +53,15 @@ namespace LinuxParser.os
 
         public DiskInfo DiskInfo()
         {
-            var toms = FileToms();
-            return _parser.DiskInfo(toms);
+            var volumes = FileSystemVolumes();
+            return _parser.DiskInfo(volumes);
         }
 
         public TotalInfo TotalInfo()
         {
-            var multipleComand = new MultipleCommand();
+            var multipleCommand = new MultipleCommand();
             
-            var command = multipleComand.CombineCommands(new string[]{
+            var command = multipleCommand.CombineCommands(new string[]{
                 "lsb_release -d",
                     "free",
                     "df -h -k",
@@ -71,7 +71,7 @@ namespace LinuxParser.os
 
             var res = _executor.Execute(command);
             var info = _parser.Total(res);
-            info.DiskInfo = _parser.DiskInfo(info.Toms);
+            info.DiskInfo = _parser.DiskInfo(info.Volumes);
             info.Uptime = _parser.UpTime(info.Started);
             return info;
         }

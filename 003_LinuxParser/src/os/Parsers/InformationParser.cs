@@ -35,7 +35,7 @@ namespace LinuxParser.os.Parsers
             return $"{diff.Days} days {diff.Hours}:{diff.Minutes}:{diff.Seconds}";
         }
 
-        public Memory RunMemory(string text)
+        public Memory RamMemory(string text)
         {
             try
             {
@@ -54,27 +54,27 @@ namespace LinuxParser.os.Parsers
             }
         }
 
-        public IEnumerable<FileTom> FileToms(string text)
+        public IEnumerable<FileSystemVolume> FileSystemVolumes(string text)
         {
-            var list = new List<FileTom>();
+            var list = new List<FileSystemVolume>();
             try
             {
                 var kb = 1024;
-                var queue = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                for (var i = 1; i < queue.Length; i++)
+                var lines = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                for (var i = 1; i < lines.Length; i++)
                 {
-                    var memory = queue[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                    var columns = lines[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                     // a row short of columns is left out, not the rows after it
-                    if (memory.Length < 6)
+                    if (columns.Length < 6)
                         continue;
-                    list.Add(new FileTom()
+                    list.Add(new FileSystemVolume()
                     {
-                        FileSystem = memory[0],
-                        Size = memory[1].ToLong() * kb,
-                        Used = memory[2].ToLong() * kb,
-                        Avalible = memory[3].ToLong() * kb,
-                        UsedPercent = memory[4],
-                        MountedOn = memory[5]
+                        FileSystem = columns[0],
+                        Size = columns[1].ToLong() * kb,
+                        Used = columns[2].ToLong() * kb,
+                        Available = columns[3].ToLong() * kb,
+                        UsedPercent = columns[4],
+                        MountedOn = columns[5]
 
                     });
                 }
@@ -87,14 +87,14 @@ namespace LinuxParser.os.Parsers
             }
         }
 
-        public DiskInfo DiskInfo(IEnumerable<FileTom> list)
+        public DiskInfo DiskInfo(IEnumerable<FileSystemVolume> list)
         {
             var diskInfo = new DiskInfo();
             foreach (var row in list)
             {
                 if (row.FileSystem != "overlay")
                 {
-                    diskInfo.Avalible += row.Avalible;
+                    diskInfo.Available += row.Available;
                     diskInfo.Size += row.Size;
                     diskInfo.Used += row.Used;
                 }
@@ -111,9 +111,9 @@ namespace LinuxParser.os.Parsers
             
            return new TotalInfo()
             {
-                Distributiv = Distributive(queue[0]),
-                Memory = RunMemory(queue[1]),
-                Toms = FileToms(queue[2]),
+                Distributive = Distributive(queue[0]),
+                Memory = RamMemory(queue[1]),
+                Volumes = FileSystemVolumes(queue[2]),
                 Started = Started(queue[3])
             };
         }
