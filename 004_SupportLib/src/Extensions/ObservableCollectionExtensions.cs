@@ -6,7 +6,7 @@ using SupportLib.Models;
 
 namespace SupportLib.Extensions
 {
-    public static class ObservableCollectionExtention
+    public static class ObservableCollectionExtensions
     {
         public static void DeleteChildren<T, K>(this ObservableCollection<Grouping<T, K>> items, K item, bool deleteEmptyGroup = true)
         {
