@@ -25,9 +25,9 @@ namespace SupportLib.Extensions
             return httpClient;
         }
 
-        public static HttpClient SetBasicAuthorization(this HttpClient httpClient, string login, string passord)
+        public static HttpClient SetBasicAuthorization(this HttpClient httpClient, string login, string password)
         {
-            httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.ASCII.GetBytes(login + ":" + passord)));
+            httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.ASCII.GetBytes(login + ":" + password)));
             return httpClient;
         }
 

@@ -126,15 +126,15 @@ namespace SupportLib.Extensions
             return "";
         }
 
-        public static string CopyFirstLength(this string input, int lenght, bool addDots = false)
+        public static string CopyFirstLength(this string input, int length, bool addDots = false)
         {
-            if (lenght >= input?.Length)
+            if (length >= input?.Length)
                 return input;
 
             if (!addDots)
-                return input.Substring(0, lenght);
+                return input.Substring(0, length);
 
-            return input.Substring(0, lenght) + "...";
+            return input.Substring(0, length) + "...";
         }
 
 

@@ -106,10 +106,10 @@ namespace SupportLib.Extensions
             return web;
         }
 
-        public static Web Cookie(this Web web, Cookie coockie)
+        public static Web Cookie(this Web web, Cookie cookie)
         {
-            if (coockie != null)
-                web.handler.CookieContainer.Add(coockie);
+            if (cookie != null)
+                web.handler.CookieContainer.Add(cookie);
 
             return web;
         }
