@@ -10,8 +10,8 @@ namespace SupportLib.Extensions
         {
             try
             {
-                var d = JsonConvert.SerializeObject(item);
-                return JsonConvert.DeserializeObject<T>(d);
+                var json = JsonConvert.SerializeObject(item);
+                return JsonConvert.DeserializeObject<T>(json);
             }
             catch (Exception)
             {

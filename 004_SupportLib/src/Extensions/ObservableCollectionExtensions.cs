@@ -8,13 +8,13 @@ namespace SupportLib.Extensions
 {
     public static class ObservableCollectionExtensions
     {
-        public static void DeleteChildren<T, K>(this ObservableCollection<Grouping<T, K>> items, K item, bool deleteEmptyGroup = true)
+        public static void DeleteChildren<K, T>(this ObservableCollection<Grouping<K, T>> items, T item, bool deleteEmptyGroup = true)
         {
             // если коллекция равна null или пустая - не делаем ничего
             if (items.IsNullOrEmpty())
                 return;
 
-            foreach (Grouping<T, K> list in items)
+            foreach (Grouping<K, T> list in items)
             {
                 if (list.Name != null)
                     list.Remove(item);

@@ -54,10 +54,10 @@ namespace SupportLib.Extensions
 
         public static string Reg(this string input, string pattern)
         {
-            var num = Regex.Matches(input, pattern);
+            var matches = Regex.Matches(input, pattern);
             var stringBuilder = new StringBuilder();
 
-            foreach (Match item in num)
+            foreach (Match item in matches)
             {
                 stringBuilder.Append(item.Value);
             }

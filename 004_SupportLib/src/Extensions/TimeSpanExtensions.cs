@@ -7,8 +7,8 @@ namespace SupportLib.Extensions
         public static TimeSpan ToUtc(TimeSpan localTimespan)
         {
             // today's date, so that the shift neither runs below the first day nor takes an old offset
-            var fixedUtc = DateTime.Today.Add(localTimespan);
-            var returnTime = fixedUtc.ToUniversalTime();
+            var fixedLocal = DateTime.Today.Add(localTimespan);
+            var returnTime = fixedLocal.ToUniversalTime();
             return returnTime.TimeOfDay;
         }
 

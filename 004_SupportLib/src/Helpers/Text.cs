@@ -14,13 +14,13 @@ namespace SupportLib.Helpers
             string Name = "";
             Name += consonants[r.Next(consonants.Length)].ToUpper();
             Name += vowels[r.Next(vowels.Length)];
-            int b = 2;
-            while (b < len)
+            int count = 2;
+            while (count < len)
             {
                 Name += consonants[r.Next(consonants.Length)];
-                b++;
+                count++;
                 Name += vowels[r.Next(vowels.Length)];
-                b++;
+                count++;
             }
             return Name;
         }
