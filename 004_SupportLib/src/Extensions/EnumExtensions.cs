@@ -37,7 +37,7 @@ namespace SupportLib.Extensions
                 _List.Add(new EnumClass<T>()
                 {
                     Enum = entry,
-                    Description = ((Enum)(object)entry).GetDescription()
+                    Description = entry.GetDescription()
                 });
                 val++;
             }
