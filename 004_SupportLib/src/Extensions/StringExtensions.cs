@@ -54,10 +54,10 @@ namespace SupportLib.Extensions
 
         public static string Reg(this string input, string pattern)
         {
-            var num = Regex.Matches(input, pattern);
+            var matches = Regex.Matches(input, pattern);
             var stringBuilder = new StringBuilder();
 
-            foreach (Match item in num)
+            foreach (Match item in matches)
             {
                 stringBuilder.Append(item.Value);
             }
@@ -126,15 +126,15 @@ namespace SupportLib.Extensions
             return "";
         }
 
-        public static string CopyFirstLength(this string input, int lenght, bool addDots = false)
+        public static string CopyFirstLength(this string input, int length, bool addDots = false)
         {
-            if (lenght >= input?.Length)
+            if (length >= input?.Length)
                 return input;
 
             if (!addDots)
-                return input.Substring(0, lenght);
+                return input.Substring(0, length);
 
-            return input.Substring(0, lenght) + "...";
+            return input.Substring(0, length) + "...";
         }
 
 
