@@ -10,7 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using DockerClient.Core.Export;
 using DockerClient.Mobile;
-using DockerClient.Mobile.Expor;
+using DockerClient.Mobile.Export;
 using DockerClient.Mobile.Interfaces;
 using GoogleVisionBarCodeScanner;
 using MarcTron.Plugin.Controls;

@@ -9,7 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using DockerClient.Core.Export;
-using DockerClient.Mobile.Expor;
+using DockerClient.Mobile.Export;
 using DockerClient.Mobile.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

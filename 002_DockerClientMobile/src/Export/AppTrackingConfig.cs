@@ -1,5 +1,4 @@
 using Xam.UI;
-using DockerClient.Mobile.Expor;
 using System;
 
 namespace DockerClient.Mobile.Export

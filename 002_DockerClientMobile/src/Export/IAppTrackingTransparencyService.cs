@@ -1,6 +1,6 @@
 using System;
 
-namespace DockerClient.Mobile.Expor
+namespace DockerClient.Mobile.Export
 {
     public interface IAppTrackingTransparencyService
     {
