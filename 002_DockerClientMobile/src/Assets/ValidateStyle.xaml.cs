@@ -1,7 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-namespace DockerClient.Mobile.Views.Viewables.Validations
+namespace DockerClient.Mobile.Assets
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ValidateStyle : ResourceDictionary
