@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using DockerClient.Mobile.Assets;
 using FileViewer.Core.Models;
 using SupportLib.Extensions;
 using Xamarin.Forms;
@@ -27,7 +28,7 @@ namespace DockerClient.Mobile.Converters
 
                     if (file.IsFolder)
                     {
-                        return GetIcon("\uF102", Color.FromHex("#fad05a"));
+                        return GetIcon(Icons.Folder, Color.FromHex("#fad05a"));
                     }
 
                     // The text after the last dot counts as the extension; a dotless name like
@@ -48,7 +49,7 @@ namespace DockerClient.Mobile.Converters
                 // A null or empty name gets the same generic icon as unknown extensions.
                 if (ext.IsNullOrEmpty())
                 {
-                    return GetIcon("\uF107", Color.Gray);
+                    return GetIcon(Icons.File, Color.Gray);
                 }
                 // Matching is case-sensitive, so "PNG" takes the default branch.
                 switch (ext)
@@ -58,39 +59,39 @@ namespace DockerClient.Mobile.Converters
                     case "js":
                     case "py":
                     case "cs":
-                        return GetIcon("\uF105", Color.Gray);
+                        return GetIcon(Icons.Coding, Color.Gray);
 
                     case "pem":
                     case "key":
                     case "pfx":
                     case "crt":
-                        return GetIcon("\uF104", Color.Gray);
+                        return GetIcon(Icons.Certificate, Color.Gray);
 
                     case "png":
                     case "jpg":
                     case "gif":
                     case "jpeg":
-                        return GetIcon("\uF10B", Color.Gray);
+                        return GetIcon(Icons.Picture, Color.Gray);
 
                     case "mp3":
-                        return GetIcon("\uF10A", Color.Gray);
+                        return GetIcon(Icons.Music, Color.Gray);
 
                     case "mp4":
                     case "avi":
-                        return GetIcon("\uF111", Color.Gray);
+                        return GetIcon(Icons.Video, Color.Gray);
 
                     case "yml":
-                        return GetIcon("\uF112", Color.Gray);
+                        return GetIcon(Icons.Yaml, Color.Gray);
 
                     case "zip":
-                        return GetIcon("\uF113", Color.Gray);
+                        return GetIcon(Icons.Zip, Color.Gray);
 
                     case "sh":
-                        return GetIcon("\uF110", Color.Gray);
+                        return GetIcon(Icons.Sh, Color.Gray);
 
 
                     default:
-                        return GetIcon("\uF107", Color.Gray);
+                        return GetIcon(Icons.File, Color.Gray);
                 }
 
             }
