@@ -7,7 +7,7 @@ namespace DockerClient.Mobile.Assets
     [Obsolete("to shared")]
     public class ConfigureStyle
     {
-        const int smallWightResolution = 768;
+        const int smallWidthResolution = 768;
         const int smallHeightResolution = 1280;
         public static void LoadStyles(ResourceDictionary dictionary)
         {
@@ -27,7 +27,7 @@ namespace DockerClient.Mobile.Assets
             var height = info.Height;
 
             // Both limits must hold, so a landscape 1280x720 display does not count as small.
-            if (width <= smallWightResolution && height <= smallHeightResolution)
+            if (width <= smallWidthResolution && height <= smallHeightResolution)
             {
                 return true;
             }

@@ -10,7 +10,7 @@ namespace DockerClient.Mobile.Export
         {
             var appTrack = IoCProvider.Resolve<IAppTrackingTransparencyService>();
             // Attached before the request so a reply raised during it is still handled.
-            appTrack.OnRequestChange += (sender, isReured) => { if (!_isRegistered & isReured) action(); };
+            appTrack.OnRequestChange += (sender, isAuthorized) => { if (!_isRegistered & isAuthorized) action(); };
             appTrack.RequestTrackingAuthorization();
         }
     }

@@ -21,7 +21,7 @@ namespace DockerClient.Mobile.Views.Pages.Futures.Docker.Registry
         {
             host.IsVisible = e.Value;
         }
-        private void SelectedRegostry(object sender, SegmentSelectEventArgs e)
+        private void SelectedRegistry(object sender, SegmentSelectEventArgs e)
         {
             host.IsVisible = e.NewValue == 0 ? false : true;
             ViewModel.SelectedIndex = e.NewValue;
