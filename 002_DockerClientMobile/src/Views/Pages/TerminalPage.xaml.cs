@@ -28,14 +28,14 @@ namespace DockerClient.Mobile.Views.Pages
 
         async void test(object sender, EventArgs e)
         {
-            var s = this.ViewModel.Command();
+            var output = this.ViewModel.Command();
             // Backslashes are escaped first so the ones added for quotes and line breaks aren't
             // doubled; e.g. it's becomes it\'s inside the single-quoted JavaScript string. Null
             // becomes empty.
-            var escaped = (s ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
-            string result = "term.write('Hello from \x1b[1;3;31mxterm.js\x1b[0m $ " + escaped + "')";
+            var escaped = (output ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
+            string script = "term.write('Hello from \x1b[1;3;31mxterm.js\x1b[0m $ " + escaped + "')";
             
-            await web.EvaluateJavaScriptAsync(result);
+            await web.EvaluateJavaScriptAsync(script);
         }
     }
 }
