@@ -33,8 +33,8 @@ namespace DockerClient.Mobile.Converters
 
                     // The text after the last dot counts as the extension; a dotless name like
                     // "Makefile" yields the whole name and gets the default icon.
-                    var splited = file.Name?.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-                    return GetFileIcon(splited?.LastOrDefault() ?? null);
+                    var parts = file.Name?.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+                    return GetFileIcon(parts?.LastOrDefault());
                 }
 
                 return "";

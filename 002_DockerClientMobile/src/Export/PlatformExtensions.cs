@@ -10,10 +10,9 @@ namespace DockerClient.Mobile.Export
         /// <summary>
         /// Runs the action only on iOS; the page itself is unused.
         /// </summary>
-        public static void Setios(this BasePage device, Action action)
+        public static void Setios(this BasePage page, Action action)
         {
-            var platform = Device.RuntimePlatform;
-            if (platform == "iOS")
+            if (Device.RuntimePlatform == "iOS")
             {
                 action();
             }
