@@ -2,6 +2,7 @@
 // taps, typing and dialog answers) and shows each page as numbered text lines on the console.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -50,6 +51,7 @@ namespace DockerClient.Phone
     public class Phone
     {
         private static readonly object Gate = new object();
+        private static readonly SynchronizationContext MainThread = new MainThreadContext();
         private static readonly PropertyInfo PlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
         private readonly Dictionary<object, View> _itemViews = new Dictionary<object, View>();
         private readonly List<string> _scripts = new List<string>();
@@ -64,18 +66,69 @@ namespace DockerClient.Phone
         public IReadOnlyList<string> Scripts => _scripts;
 
         /// <summary>
-        /// Runs an action of the app's UI, one at a time.
+        /// Runs an action of the app's UI, one at a time; what it awaits comes back on the main thread.
         /// </summary>
         public static void Run(Action action)
         {
-            lock (Gate)
+            Run<object>(() =>
+            {
                 action();
+                return null;
+            });
         }
 
         public static T Run<T>(Func<T> func)
         {
             lock (Gate)
-                return func();
+            {
+                var context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(MainThread);
+                try
+                {
+                    return func();
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(context);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether this thread runs the app's UI now, as the main thread does.
+        /// </summary>
+        public static bool OnMainThread => Monitor.IsEntered(Gate);
+
+        /// <summary>
+        /// The phone's main thread: continuations of the app's UI code run there in the order they come, one at a time.
+        /// </summary>
+        private sealed class MainThreadContext : SynchronizationContext
+        {
+            private readonly BlockingCollection<(SendOrPostCallback, object)> _queue = new BlockingCollection<(SendOrPostCallback, object)>();
+
+            public MainThreadContext()
+            {
+                new Thread(() =>
+                {
+                    foreach (var (callback, state) in _queue.GetConsumingEnumerable())
+                        Run(() => callback(state));
+                }) { IsBackground = true, Name = "main" }.Start();
+            }
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                _queue.Add((callback, state));
+            }
+
+            public override void Send(SendOrPostCallback callback, object state)
+            {
+                Run(() => callback(state));
+            }
+
+            public override SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
         }
 
         /// <summary>

@@ -17,11 +17,12 @@ using Xamarin.Forms.Internals;
 namespace DockerClient.Phone
 {
     /// <summary>
-    /// Xamarin.Forms platform services: actions run at once on the calling thread, timers on the pool.
+    /// Xamarin.Forms platform services: actions for the main thread run at once on the calling thread, one at a
+    /// time, timers on the pool.
     /// </summary>
     public class PlatformServices : IPlatformServices
     {
-        public bool IsInvokeRequired => false;
+        public bool IsInvokeRequired => !Phone.OnMainThread;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 

@@ -42,7 +42,7 @@ namespace DockerClient.Tests
         /// </summary>
         public static Phone.Phone Home()
         {
-            // the app's continuations run on the pool, as on the phone, not on the test runner's context
+            // the app's continuations run on the phone's main thread or the pool, not on the test runner's context
             SynchronizationContext.SetSynchronizationContext(null);
             if (_phone == null)
             {
