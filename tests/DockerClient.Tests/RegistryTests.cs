@@ -24,6 +24,8 @@ namespace DockerClient.Tests
             MemoryStorage.SetData(TestPhone.LocalConnection());
             Phone.Phone.Run(() => TestPhone.Resolve<INavigationService>().Push(PageEnum.DockerRegistry));
             Assert.True(phone.WaitFor(() => phone.Page.Title == "Registry list"), phone.Screen());
+            // the list loads a moment after it appears, as a user sees it; a page opened before that comes back to it unloaded
+            Assert.True(phone.WaitFor(() => ((RegistryListPageViewModel)phone.Page.BindingContext).IsLoadDataStarted), phone.Screen());
             return phone;
         }
 
